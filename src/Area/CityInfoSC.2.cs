@@ -1,0 +1,8 @@
+using System.Linq.Expressions;
+
+namespace WelveNix.DBModel.Area
+{
+    public partial class CityInfoSC : CityInfoDesignerSC
+    {
+    }
+}

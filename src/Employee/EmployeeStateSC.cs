@@ -1,0 +1,13 @@
+#pragma warning disable 1591
+
+namespace WelveNix.DBModel.Employee
+{
+	using LansumCommon;
+	using System.ComponentModel.DataAnnotations;
+	using System.ComponentModel.DataAnnotations.Schema;
+	using System.Linq.Expressions;
+	public partial class EmployeeStateSC : EmployeeStateDesignerSC
+	{
+	}
+}
+#pragma warning restore 1591
