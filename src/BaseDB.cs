@@ -4,9 +4,9 @@ using System.Data.Entity;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Serialization;
-using DalrivanCommon;
+using LansumCommon;
 using Newtonsoft.Json;
-using DalrivanCommon.Json;
+using LansumCommon.Json;
 using System.Linq.Expressions;
 
 namespace WelveNix.DBModel
@@ -76,6 +76,14 @@ namespace WelveNix.DBModel
         #endregion
 
         #region 增删改相关的基础方法
+
+        public abstract void Create(TDBContext dbContext);
+        public abstract void Update(TDBContext dbContext);
+        public abstract void Delete(TDBContext dbContext);
+        public abstract void SetDefaultValue(TDBContext dbContext);
+        public abstract void LogicDelete(bool isCheck, bool cascadeDelete, TDBContext dbContext);
+        public abstract void IsHaveSub(TDBContext dbContext);
+        public abstract void IsValid(TDBContext dbContext);
 
         /// <summary>
         /// 按查询条件获取列表

@@ -1,4 +1,4 @@
-using DalrivanCommon;
+using LansumCommon;
 using System.Collections.Generic;
 using System.Data;
 

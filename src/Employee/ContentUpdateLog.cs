@@ -1,7 +1,5 @@
 using LansumCommon;
-using LansumCommon.Excel;
 using LansumCommon.Json;
-using LansumCommon.Json.JsonTool;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;
@@ -10,7 +8,6 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using System.Linq.Expressions;
-using WelveNix.DBModel.ExportContext;
 namespace WelveNix.DBModel.Employee
 {
     /// <summary>

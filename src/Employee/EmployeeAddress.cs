@@ -9,7 +9,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using LansumCommon;
-using LansumCommon.Excel;
 using WelveNix.DBModel;
 
 namespace WelveNix.DBModel.Employee

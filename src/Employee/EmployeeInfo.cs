@@ -8,7 +8,6 @@ using System.Collections;
 using Newtonsoft.Json;
 using LansumCommon;
 using LansumCommon.Json;
-using LansumCommon.Excel;
 using System.Data.Entity;
 using System.Xml.Serialization;
 

@@ -6,7 +6,6 @@ using System.Linq.Expressions;
 using Newtonsoft.Json;
 using LansumCommon;
 using LansumCommon.Json;
-using LansumCommon.Excel;
 using System.Data.Entity;
 using Newtonsoft.Json.Converters;
 using System.Xml.Serialization;

@@ -4,7 +4,7 @@ namespace WelveNix.DBModel.Employee
 {
 
 	using LansumCommon;
-    using LansumCommon.Excel;
+	using WelveNixDBModel = WelveNix.DBModel;
 	using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
 	using System;

@@ -3,7 +3,6 @@
 namespace WelveNix.DBModel.Employee
 {
 	using LansumCommon;
-    using LansumCommon.Excel;
 	using Newtonsoft.Json;
 	using System;
 	using System.ComponentModel.DataAnnotations;

@@ -1,5 +1,4 @@
 using LansumCommon;
-using LansumCommon.Excel;
 using LansumCommon.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

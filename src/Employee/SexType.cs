@@ -1,6 +1,5 @@
 using WelveNix.DBModel;
 using LansumCommon;
-using LansumCommon.Excel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using System;

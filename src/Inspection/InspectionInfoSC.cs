@@ -2,7 +2,6 @@ using System;
 using LansumCommon;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
-using LansumCommon.Excel;
 using LansumCommon.Json;
 using WelveNix.DBModel.Employee;
 using WelveNix.DBModel.Organize;

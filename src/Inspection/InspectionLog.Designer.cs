@@ -17,7 +17,6 @@ namespace WelveNix.DBModel.Inspection
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Xml.Serialization;
     using System.Linq.Expressions;
-    using  LansumCommon.Excel;
 	
 	
 	// 实体

@@ -16,7 +16,6 @@ namespace WelveNix.DBModel.Inspection
     using System.ComponentModel.DataAnnotations.Schema;
     using System.Xml.Serialization;
     using System.Linq.Expressions;
-    using  LansumCommon.Excel;
 	
 	
 	// 实体

@@ -9,8 +9,6 @@ using LansumCommon;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json;
 using System.Xml.Serialization;
-using WelveNix.DBModel.Inspection.Custom;
-using WelveNix.DBModel.Employee.Custom;
 using System.Data.Entity;
 using WelveNix.DBModel.Record;
 

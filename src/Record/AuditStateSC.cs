@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations.Schema;
 using LansumCommon;
-using LansumCommon.Resources;
 
 namespace WelveNix.DBModel.Record
 {

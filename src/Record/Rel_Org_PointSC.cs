@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 using LansumCommon;
-using LansumCommon.Resources;
 
 namespace WelveNix.DBModel.Record
 {

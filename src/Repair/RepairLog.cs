@@ -1,5 +1,4 @@
 using LansumCommon;
-using LansumCommon.ExcelHelper;
 using Newtonsoft.Json;
 using WelveNix.DBModel.Area;
 using System;

@@ -1,5 +1,4 @@
 using LansumCommon;
-using LansumCommon.ExcelHelper;
 using System;
 
 namespace WelveNix.DBModel.Repair

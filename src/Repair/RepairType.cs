@@ -1,4 +1,3 @@
-using LansumCommon.Excel;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

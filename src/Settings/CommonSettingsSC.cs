@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using LansumCommon;
-using WelveNix.DBContext;
 
 
 namespace WelveNix.DBModel.Settings

@@ -12,7 +12,6 @@ using Newtonsoft.Json.Converters;
 using System.Data.Entity.Validation;
 
 using LansumCommon;
-using WelveNix.DBContext;
 
 
 namespace WelveNix.DBModel.Settings

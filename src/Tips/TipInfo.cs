@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Xml.Serialization;
 using LansumCommon;
-using LansumCommon.Excel.NPOI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using WelveNix.DBModel.Employee;

@@ -1,8 +1,0 @@
-using System.Linq.Expressions;
-
-namespace WelveNix.DBModel.Area
-{
-    public partial class CityInfoSC : CityInfoDesignerSC
-    {
-    }
-}
