@@ -27,6 +27,11 @@ namespace WelveNix.DBModel
             : base("name=WelveNixDB")
         {
         }
+
+        protected override void OnModelCreating(DbModelBuilder modelBuilder)
+        {
+            modelBuilder.Conventions.Add(new DecimalPrecisionAttributeConvention());
+        }
          #region DbSet属性
         /// <summary>
         /// 获取或设置 城市信息表

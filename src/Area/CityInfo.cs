@@ -570,21 +570,21 @@ namespace WelveNix.DBModel.Area
         /// </summary>
         protected void _Create(WelveNixDB dbContext)
         {
-            // Defaults are set before Add; this queries dbContext before the null check below.
-            SetDefaultValue(dbContext);
-
+            // Defaults are set before Add, once the context exists.
             if (dbContext == null)
             {
                 using (dbContext = new WelveNixDB())
                 {
                     // Only a context created here is saved; with a caller's context, the caller
                     // must call SaveChanges.
+                    SetDefaultValue(dbContext);
                     dbContext.CityInfo.Add(this);
                     dbContext.SaveChanges();
                 }
             }
             else
             {
+                SetDefaultValue(dbContext);
                 dbContext.CityInfo.Add(this);
             }
 

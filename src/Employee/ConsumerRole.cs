@@ -308,7 +308,7 @@ namespace WelveNix.DBModel.Employee
             }
 
             // Runs after the cascade or the check, so linked rows are handled first.
-            Delete(dbContext);
+            dbContext.Entry(this).State = System.Data.Entity.EntityState.Deleted;
         }
 
         protected void _IsHaveSub(WelveNixDB dbContext)

@@ -287,7 +287,7 @@ namespace WelveNix.DBModel.Employee
                 IsHaveSub(dbContext);
             }
             // Runs after the optional check, so an exception from the check stops the delete.
-            Delete(dbContext);
+            dbContext.Entry(this).State = System.Data.Entity.EntityState.Deleted;
         }
 
         /// <summary>

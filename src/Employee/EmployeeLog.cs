@@ -595,7 +595,7 @@ namespace WelveNix.DBModel.Employee
                 IsHaveSub(dbContext);
             }
             // The delete runs in every branch once the optional check has returned.
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         /// <summary>

@@ -477,20 +477,22 @@ namespace WelveNix.DBModel.Employee
 		}
 		protected void _Create(WelveNixDBModel.WelveNixDB dbContext)
 		{
-            // Defaults are set first, so the id and SortNO are known before the entity is added.
-            this.SetDefaultValue(dbContext);
+            // Defaults are set once the context exists, so the id and SortNO are known before the
+            // entity is added.
 			if (dbContext == null)
 			{
 				// With no context, the row is saved at once. With a caller's context, it is only
 				// added, and the caller must call SaveChanges.
 				using (dbContext = new WelveNixDBModel.WelveNixDB())
 				{
+					SetDefaultValue(dbContext);
 					dbContext.EmployeeRole.Add(this);
 					dbContext.SaveChanges();
 				}
 			}
 			else
 			{
+				SetDefaultValue(dbContext);
 				dbContext.EmployeeRole.Add(this);
 			}
 		}

@@ -325,9 +325,8 @@ namespace WelveNix.DBModel.Employee
 			{
 				this.IsHaveSub(dbContext);
 			}
-			// Removal goes through Delete, so whether the row is soft- or hard-deleted follows
-			// IsLogicDelete.
-			this.Delete(dbContext);
+			// The row has no DeleteTime, so it is removed.
+			dbContext.Entry(this).State = System.Data.Entity.EntityState.Deleted;
 		}
 
 		/// <summary>

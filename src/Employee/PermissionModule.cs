@@ -456,17 +456,18 @@ namespace WelveNix.DBModel.Employee
 		        /// </summary>
 		        protected void _Create(WelveNixDB dbContext)
         {
-            SetDefaultValue(dbContext);
             if (dbContext == null)
             {
                 using (dbContext = new WelveNixDB())
                 {
+                    SetDefaultValue(dbContext);
                     dbContext.PermissionModule.Add(this);
                     dbContext.SaveChanges();
                 }
             }
             else
             {
+                SetDefaultValue(dbContext);
                 dbContext.PermissionModule.Add(this);
             }
         }

@@ -393,21 +393,21 @@ namespace WelveNix.DBModel.Employee
 
         protected void _Create(WelveNixDB dbContext)
         {
-            // Defaults need a context for the max queries; when dbContext is null, SetDefaultValue
-            // receives null before a context is created below.
-            this.SetDefaultValue(dbContext);
+            // Defaults need a context for the max queries, so they are set once it exists.
             if (dbContext == null)
             {
                 using (dbContext = new WelveNixDB())
                 {
                     // A context created here is saved at once; with a caller's context, the caller
                     // must call SaveChanges.
+                    SetDefaultValue(dbContext);
                     dbContext.PermissionOperate.Add(this);
                     dbContext.SaveChanges();
                 }
             }
             else
             {
+                SetDefaultValue(dbContext);
                 dbContext.PermissionOperate.Add(this);
             }
         }

@@ -423,9 +423,8 @@ namespace WelveNix.DBModel.Employee
                     IsHaveSub(dbContext);
                 }
             }
-            // For this type, logic delete ends in Delete, which marks the row for physical removal
-            // when IsLogicDelete is false.
-            Delete(dbContext);
+            // For this type, logic delete marks the row for physical removal.
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         /// <summary>

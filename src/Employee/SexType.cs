@@ -385,9 +385,8 @@ namespace WelveNix.DBModel.Employee
                 // is not reached in that case.
                 IsHaveSub(dbContext);
             }
-            // Delete chooses between a logic delete and marking the entity Deleted, based on
-            // IsLogicDelete.
-            Delete(dbContext);
+            // The row has no DeleteTime, so it is marked Deleted.
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         protected void _IsHaveSub(WelveNixDB dbContext)

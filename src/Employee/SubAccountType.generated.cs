@@ -311,7 +311,7 @@ namespace WelveNix.DBModel.Employee
                     IsHaveSub(dbContext);
                 }
             }
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         protected void _IsHaveSub(WelveNixDB dbContext)

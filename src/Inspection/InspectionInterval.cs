@@ -307,7 +307,7 @@ namespace WelveNix.DBModel.Inspection
             }
             // Runs in every branch, after any cascade or check, so a failed check (an exception)
             // stops the delete.
-            Delete(dbContext);
+            dbContext.Entry(this).State = System.Data.Entity.EntityState.Deleted;
         }
 
         /// <summary>

@@ -340,7 +340,7 @@ namespace WelveNix.DBModel.Inspection
             {
 				IsHaveSub(dbContext);
             }
-			Delete(dbContext);
+			dbContext.Entry(this).State = EntityState.Deleted;
 		}
 
 		

@@ -287,7 +287,7 @@ namespace WelveNix.DBModel.Inspection
             {
 				IsHaveSub(dbContext);
             }
-			Delete(dbContext);
+			dbContext.Entry(this).State = EntityState.Deleted;
 		}
 
 		

@@ -314,7 +314,7 @@ namespace WelveNix.DBModel.Logs
 					IsHaveSub(dbContext);
 				}
 			}
-			Delete(dbContext);
+			dbContext.Entry(this).State = System.Data.Entity.EntityState.Deleted;
 		}
 
 		/// <summary>

@@ -406,7 +406,7 @@ namespace WelveNix.DBModel.Logs
             {
                 IsHaveSub(dbContext);
             }
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         protected void _IsHaveSub(WelveNixDB dbContext)

@@ -304,7 +304,7 @@ namespace WelveNix.DBModel.Logs
                 // Delete below.
                 IsHaveSub(dbContext);
             }
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         protected void _IsHaveSub(WelveNixDB dbContext)

@@ -235,7 +235,7 @@ namespace WelveNix.DBModel.Msg
                 this.IsHaveSub(dbContext);
             }
             // Runs in every branch, after the messages are handled.
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = System.Data.Entity.EntityState.Deleted;
         }
 	    protected void _IsHaveSub(WelveNixDB dbContext)
         {

@@ -297,9 +297,8 @@ namespace WelveNix.DBModel.Organize
              {
                  IsHaveSub(dbContext);
              }
-			 // Whatever the flags are, this always ends in Delete. If IsLogicDelete is set, Delete
-			 // calls back here with cascade true, which skips the check and calls Delete again.
-			 Delete(dbContext);
+			 // Whatever the flags are, this always ends in marking the row Deleted.
+			 dbContext.Entry(this).State = EntityState.Deleted;
 		}
 		//检查，有其他数据引用是报错，比如分单之类的 
 		/// <summary>

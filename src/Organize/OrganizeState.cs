@@ -271,7 +271,7 @@ namespace WelveNix.DBModel.Organize
                 IsHaveSub(dbContext);
             }
             //删除对象
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
 
 
         }

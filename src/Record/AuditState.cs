@@ -326,7 +326,7 @@ namespace WelveNix.DBModel.Record
 				// Delete below from running.
 				this.IsHaveSub(dbContext);
 			}	
-			this.Delete(dbContext);
+			dbContext.Entry(this).State = EntityState.Deleted;
         }
         #endregion
         

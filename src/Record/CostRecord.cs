@@ -343,7 +343,7 @@ namespace WelveNix.DBModel.Record
                 // The sub-record check runs only when no cascade is asked for and isCheck is true.
                 this.IsHaveSub(dbContext);
             }
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         protected void _IsHaveSub(WelveNixDB dbContext)

@@ -391,7 +391,7 @@ namespace WelveNix.DBModel.Record
                 // Because of that, the Delete below is not reached and the type stays.
                 this.IsHaveSub(dbContext);                
             }
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         protected void _IsHaveSub(WelveNixDB dbContext)

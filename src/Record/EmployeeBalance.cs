@@ -461,7 +461,7 @@ namespace WelveNix.DBModel.Record
             {
                 this.IsHaveSub(dbContext);                
             }
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
         protected void _IsHaveSub(WelveNixDB dbContext)
         {            

@@ -472,7 +472,7 @@ namespace WelveNix.DBModel.Record
                 IsHaveSub(dbContext);
             }
 
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
 
         }
 

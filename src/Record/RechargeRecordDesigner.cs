@@ -246,7 +246,7 @@ return list;        }
             {
                 IsHaveSub(dbContext);
             }
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
         
         protected void _IsHaveSub(WelveNixDB dbContext)

@@ -167,7 +167,7 @@ RechargeTypeId=RechargeTypeId??NewId(dbContext);        }
             }
             // Runs after the cascade or the check, so the type goes only when its records were
             // removed or none were found.
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
         
         protected void _IsHaveSub(WelveNixDB dbContext)

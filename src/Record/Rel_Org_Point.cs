@@ -374,7 +374,7 @@ namespace WelveNix.DBModel.Record
             {
                 this.IsHaveSub(dbContext);
             }
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
         #endregion
 

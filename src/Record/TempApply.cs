@@ -494,8 +494,8 @@ public class TempApply : BaseDB<TempApply, WelveNixDB>
                 this.IsHaveSub(dbContext);
             }
         }
-        // The actual removal always goes through Delete, whichever branch ran above.
-        this.Delete(dbContext);
+        // The row is removed, whichever branch ran above.
+        dbContext.Entry(this).State = EntityState.Deleted;
     }
 
     protected void _IsHaveSub(WelveNixDB dbContext)

@@ -402,7 +402,7 @@ namespace WelveNix.DBModel.Repair
             }
 
             // Delete is reached in every branch, after any check.
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         /// <summary>

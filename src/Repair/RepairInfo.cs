@@ -451,7 +451,7 @@ namespace WelveNix.DBModel.Repair
 
             // Children are handled before the parent is deleted. When IsHaveSub finds children it
             // throws first, so the parent is left untouched.
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         /// <summary>

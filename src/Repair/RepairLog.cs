@@ -411,7 +411,7 @@ namespace WelveNix.DBModel.Repair
                 IsHaveSub(dbContext);
             }
 
-            Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
 
         protected void _IsHaveSub(DBModel.WelveNixDB dbContext)

@@ -440,7 +440,7 @@ namespace WelveNix.DBModel.Repair
                 }
             }
             // Deletion is reached on every path, whatever the cascade and check flags are.
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
         /// <summary>
         /// 是否被其他表外键关系

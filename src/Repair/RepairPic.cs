@@ -425,7 +425,7 @@ namespace WelveNix.DBModel.Repair
                 }
             }
             // Deletion is reached on every path, whatever the flags are.
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = EntityState.Deleted;
         }
         /// <summary>
         /// 是否被其他表外键关系

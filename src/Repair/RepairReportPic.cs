@@ -368,7 +368,7 @@ namespace WelveNix.DBModel.Repair
 			{
 				this.IsHaveSub(dbContext);
 			}
-			this.Delete(dbContext);
+			dbContext.Entry(this).State = EntityState.Deleted;
 		}
 		/// <summary>
 		/// function=IsHaveSub(WelveNixDB dbContext)

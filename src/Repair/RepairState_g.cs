@@ -358,7 +358,7 @@ namespace WelveNix.DBModel.Repair
 				this.IsHaveSub(dbContext);
 			}
 			// This runs in every branch, after the cascade or check.
-			this.Delete(dbContext);
+			dbContext.Entry(this).State = EntityState.Deleted;
 		}
 		/// <summary>
 		/// function=IsHaveSub(WelveNixDB dbContext)

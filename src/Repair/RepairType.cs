@@ -429,7 +429,7 @@ namespace WelveNix.DBModel.Repair
             }
             // This runs on every path. For the cascade path the dependents are already removed,
             // and for the checked path it is only reached when there are none.
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = System.Data.Entity.EntityState.Deleted;
         }
 
         #endregion

@@ -252,7 +252,7 @@ namespace WelveNix.DBModel.Settings
 				}
 			}
 
-			Delete(dbContext);
+			dbContext.Entry(this).State = EntityState.Deleted;
 		}
 
 		protected void _IsHaveSub(WelveNixDB dbContext)
@@ -325,17 +325,18 @@ namespace WelveNix.DBModel.Settings
 		/// </summary>
 		protected void _Create(WelveNixDB dbContext)
 		{
-			SetDefaultValue(dbContext);
 			if (dbContext == null)
 			{
 				using (dbContext = new WelveNixDB())
 				{
+					SetDefaultValue(dbContext);
 					dbContext.CommonSettings.Add(this);
 					dbContext.SaveChanges();
 				}
 			}
 			else
 			{
+				SetDefaultValue(dbContext);
 				dbContext.CommonSettings.Add(this);
 			} 
 		}

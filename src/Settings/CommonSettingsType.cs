@@ -380,7 +380,7 @@ namespace WelveNix.DBModel.Settings
             #endregion
 
             // Delete runs after the children are handled, so the type is marked last.
-            this.Delete(dbContext);
+            dbContext.Entry(this).State = System.Data.Entity.EntityState.Deleted;
 
         }
 
@@ -480,22 +480,21 @@ namespace WelveNix.DBModel.Settings
         /// </summary>
         protected void _Create(WelveNixDB dbContext)
         {
-            // Defaults, including the new id, are set before Add, and this step queries dbContext
-            // before the null check below.
-            SetDefaultValue(dbContext);
-
+            // Defaults, including the new id, are set before Add, once the context exists.
             if (dbContext == null)
             {
                 using (dbContext = new WelveNixDB())
                 {
                     // Only a context created here is saved; with a caller's context, the caller
                     // must call SaveChanges.
+                    SetDefaultValue(dbContext);
                     dbContext.CommonSettingsType.Add(this);
                     dbContext.SaveChanges();
                 }
             }
             else
             {
+                SetDefaultValue(dbContext);
                 dbContext.CommonSettingsType.Add(this);
             }
 
