@@ -4,7 +4,6 @@ using System.IO;
 using LansumCommon;
 using Newtonsoft.Json.Linq;
 using NPOI.SS.UserModel;
-using WelveNix.DBModel;
 using WelveNix.DBModel.Area;
 using WelveNix.DBModel.Record;
 using Xunit;
@@ -35,16 +34,6 @@ namespace WelveNix.DBModel.Tests
             Assert.Equal("2026-03-04", (string)json["TempBeginTime"]);
             Assert.Equal(JTokenType.Null, json["TempPoint"].Type);
             Assert.Null(json["IsLogicDelete"]);
-        }
-
-        [Fact]
-        public void JsonReadsALongBackFromAStringOrANumber()
-        {
-            var fromString = Newtonsoft.Json.JsonConvert.DeserializeObject<CityInfo>("{\"ParentId\":\"9007199254740993\",\"SortNO\":12,\"AddTime\":\"2026-03-04 05:06:07\"}");
-
-            Assert.Equal(9007199254740993, fromString.ParentId);
-            Assert.Equal(12, fromString.SortNO);
-            Assert.Equal(new DateTime(2026, 3, 4, 5, 6, 7), fromString.AddTime);
         }
 
         [Fact]

@@ -16,11 +16,7 @@ namespace Newtonsoft.Json.Converters
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            if (reader.Value == null || reader.Value as string == "")
-            {
-                return null;
-            }
-            return Convert.ToInt64(reader.Value, CultureInfo.InvariantCulture);
+            return reader.Value == null ? null : (object)Convert.ToInt64(reader.Value, CultureInfo.InvariantCulture);
         }
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
