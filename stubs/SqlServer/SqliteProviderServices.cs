@@ -27,19 +27,18 @@ namespace SqlServerStandIn
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
             DbCommand sqlCommand = SqlProviderServices.Instance.CreateCommandDefinition(providerManifest, commandTree).CreateCommand();
-            SqliteCommand command = new SqliteCommand(TSqlTranslator.Translate(sqlCommand.CommandText));
-            foreach (DbParameter parameter in sqlCommand.Parameters)
-            {
-                command.Parameters.Add(new SqliteParameter(parameter.ParameterName, parameter.Value));
-            }
-            return CreateCommandDefinition(command);
+            return CreateCommandDefinition(Copy(TSqlTranslator.Translate(sqlCommand.CommandText), sqlCommand.Parameters));
         }
 
         protected override DbCommand CloneDbCommand(DbCommand fromDbCommand)
         {
-            SqliteCommand from = (SqliteCommand)fromDbCommand;
-            SqliteCommand command = new SqliteCommand(from.CommandText);
-            foreach (SqliteParameter parameter in from.Parameters)
+            return Copy(fromDbCommand.CommandText, fromDbCommand.Parameters);
+        }
+
+        private static SqliteCommand Copy(string commandText, DbParameterCollection parameters)
+        {
+            SqliteCommand command = new SqliteCommand(commandText);
+            foreach (DbParameter parameter in parameters)
             {
                 command.Parameters.Add(new SqliteParameter(parameter.ParameterName, parameter.Value));
             }
