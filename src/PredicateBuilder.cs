@@ -23,11 +23,11 @@ namespace WelveNix.DBModel
             // translate a body that refers to two different parameters.
             var newParameter = Expression.Parameter(typeof(T), "candidate");
             var leftVisitor = new ParameterReplacer(newParameter);
-            var left = leftVisitor.Replace(exp_left.Body);
-            var right = leftVisitor.Replace(exp_right.Body);
-            // Expression.And is a non-short-circuit bitwise AND; on booleans it gives the same
-            // result and SQL translation still produces AND.
-            var body = Expression.And(left, right);
+            var left = leftVisitor.Replace(exp_left);
+            var right = leftVisitor.Replace(exp_right);
+            // AndAlso short-circuits, so a left part that guards against null also guards the right
+            // part when the predicate runs in memory; SQL translation still produces AND.
+            var body = Expression.AndAlso(left, right);
             return Expression.Lambda<Func<T, bool>>(body, newParameter);
         }
 
@@ -36,10 +36,9 @@ namespace WelveNix.DBModel
         {
             var newParameter = Expression.Parameter(typeof(T), "candidate");
             var leftVisitor = new ParameterReplacer(newParameter);
-            var left = leftVisitor.Replace(exp_left.Body);
-            var right = leftVisitor.Replace(exp_right.Body);
-            // Non-short-circuit OR; for booleans the result matches OrElse.
-            var body = Expression.Or(left, right);
+            var left = leftVisitor.Replace(exp_left);
+            var right = leftVisitor.Replace(exp_right);
+            var body = Expression.OrElse(left, right);
             return Expression.Lambda<Func<T, bool>>(body, newParameter);
         }
         public static IQueryable<T> OrderBy<T>(this IQueryable<T> source, string propertyName, bool ascending) where T : class
@@ -47,7 +46,7 @@ namespace WelveNix.DBModel
             Type type =  typeof(T);
             PropertyInfo property = type.GetProperty(propertyName);
             // Property names are case-sensitive and public-only, so "name" does not match "Name".
-            if( property==null) throw new ArgumentException("propertyName","Not Exist");
+            if( property==null) throw new ArgumentException("Not Exist", "propertyName");
 
             ParameterExpression parameter = Expression.Parameter(type, "p");
             Expression propertyAccess = Expression.MakeMemberAccess(parameter, property);
@@ -61,8 +60,8 @@ namespace WelveNix.DBModel
         }
     }
     /// <summary>
-    /// Replaces every parameter in a tree with one given parameter, including parameters of nested
-    /// lambdas, so bodies containing inner lambdas are rewritten incorrectly.
+    /// Replaces a lambda's own parameter in its body with one given parameter; the parameters of
+    /// nested lambdas stay as they are.
     /// </summary>
     internal class ParameterReplacer : ExpressionVisitor
     {
@@ -71,13 +70,15 @@ namespace WelveNix.DBModel
             ParameterExpression = paramExpr;
         }
         public ParameterExpression ParameterExpression { get; private set; }
-        public Expression Replace(Expression expr)
+        private ParameterExpression replaced;
+        public Expression Replace(LambdaExpression expr)
         {
-            return this.Visit(expr);
+            replaced = expr.Parameters[0];
+            return this.Visit(expr.Body);
         }
         protected override Expression VisitParameter(ParameterExpression p)
         {
-            return ParameterExpression;
+            return p == replaced ? ParameterExpression : p;
         }
     }
 }

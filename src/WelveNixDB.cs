@@ -315,11 +315,16 @@ namespace WelveNix.DBModel
             System.Data.SqlClient.SqlDataAdapter adp = new System.Data.SqlClient.SqlDataAdapter(cmd);
             System.Data.DataTable dt = new System.Data.DataTable();
             // Fill loads every row into memory before returning; large results are held entirely
-            // in the DataTable.
-            adp.Fill(dt);
-            // If Fill throws, these lines are skipped and the connection is left open.
-            conn.Close();
-            conn.Dispose();
+            // in the DataTable. The connection is closed even when Fill throws.
+            try
+            {
+                adp.Fill(dt);
+            }
+            finally
+            {
+                conn.Close();
+                conn.Dispose();
+            }
             return dt;
         }
 
@@ -348,9 +353,15 @@ namespace WelveNix.DBModel
             System.Data.SqlClient.SqlDataAdapter adp = new System.Data.SqlClient.SqlDataAdapter(cmd);
             System.Data.DataSet ds = new System.Data.DataSet();
             // Each SELECT in the batch becomes its own table in the DataSet, in order.
-            adp.Fill(ds);
-            conn.Close();
-            conn.Dispose();
+            try
+            {
+                adp.Fill(ds);
+            }
+            finally
+            {
+                conn.Close();
+                conn.Dispose();
+            }
             return ds;
 }
 

@@ -118,7 +118,7 @@ namespace WelveNix.DBModel.Tests
         }
 
         [Fact]
-        public void IsValidRefusesADuplicateOpenidButNotTheRowItself()
+        public void IsValidRefusesADuplicateOpenidButNotTheRowItselfNorASharedGenderOrExpiry()
         {
             using (WelveNixDB db = new WelveNixDB())
             {
@@ -129,6 +129,16 @@ namespace WelveNix.DBModel.Tests
                 OAuthUser duplicate = new OAuthUser { Openid = "openid-1", NickName = "second", Access_Token = "token-2", Refresh_Token = "refresh-2", Expires_In = new System.DateTime(2026, 1, 2), Re_Expires_In = new System.DateTime(2026, 2, 2) };
                 ModelException error = Assert.Throws<ModelException>(() => duplicate.IsValid(db));
                 Assert.Contains("Openid", error.Message);
+
+                // Gender and expiry times are shared by many users.
+                duplicate.Openid = "openid-2";
+                duplicate.Unionid = "union-2";
+                duplicate.HeadImageUrl = "head-2";
+                duplicate.Sex = saved.Sex = 1;
+                duplicate.Expires_In = saved.Expires_In;
+                duplicate.Re_Expires_In = saved.Re_Expires_In;
+                saved.UpdateAndFlush(db);
+                duplicate.IsValid(db);
             }
         }
     }

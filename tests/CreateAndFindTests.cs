@@ -32,6 +32,21 @@ namespace WelveNix.DBModel.Tests
         }
 
         [Fact]
+        public void CreateGivesEachNewRowOfOneContextItsOwnId()
+        {
+            using (WelveNixDB db = new WelveNixDB())
+            {
+                CityInfo first = new CityInfo { CityName = "Unsaved first" };
+                first.Create(db);
+                CityInfo second = new CityInfo { CityName = "Unsaved second" };
+                second.Create(db);
+                db.SaveChanges();
+
+                Assert.Equal(first.CityId + 1, second.CityId);
+            }
+        }
+
+        [Fact]
         public void CreateAndFlushTakesTheIdentityKeyFromTheDatabase()
         {
             using (WelveNixDB db = new WelveNixDB())

@@ -1,7 +1,10 @@
 using System;
 using System.Linq;
+using System.Linq.Expressions;
 using WelveNix.DBModel.Area;
+using WelveNix.DBModel.Employee;
 using WelveNix.DBModel.Organize;
+using WelveNix.DBModel.Repair;
 using Xunit;
 
 namespace WelveNix.DBModel.Tests
@@ -53,6 +56,52 @@ namespace WelveNix.DBModel.Tests
                 Assert.Equal(new[] { "Srch One" }, Names(secondPage, db));
                 Assert.Equal(3, OrganizeInfo.CountAll(secondPage, db));
             }
+        }
+
+        [Fact]
+        public void SearchOneAndTheNullableSearchAllOpenTheirOwnContext()
+        {
+            long? repairId;
+            using (WelveNixDB db = new WelveNixDB())
+            {
+                new CityInfo { CityName = "No context" }.CreateAndFlush(db);
+                RepairInfo repair = new RepairInfo { RepairTitle = "No context repair" };
+                repair.CreateAndFlush(db);
+                repairId = repair.RepairInfoId;
+                new RepairPic { RepairInfoId = repairId, ImgUrl = "a.png" }.CreateAndFlush(db);
+            }
+
+            Assert.Equal("No context", CityInfo.SearchOne(new CityInfoSC { CityName = "No context" }, null).CityName);
+            Assert.Equal("a.png", RepairPic.SearchAll(new RepairPicSC { RepairInfoIdArr = new[] { repairId } }, null).Single().ImgUrl);
+        }
+
+        [Fact]
+        public void TheIdListAndTheNameCriteriaFilter()
+        {
+            using (WelveNixDB db = new WelveNixDB())
+            {
+                ContentUpdateLog kept = new ContentUpdateLog { NewContent = "kept" };
+                kept.CreateAndFlush(db);
+                new ContentUpdateLog { NewContent = "other" }.CreateAndFlush(db);
+                Assert.Equal(new[] { "kept" }, ContentUpdateLog.SearchAll(new ContentUpdateLogSC { ContentUpdateLogIdArr = new[] { kept.ContentUpdateLogId } }, db).Select(t => t.NewContent));
+
+                new OrganizeState { OrganizeStateName = "State open" }.CreateAndFlush(db);
+                new OrganizeState { OrganizeStateName = "State closed" }.CreateAndFlush(db);
+                Assert.Equal("State closed", OrganizeState.SearchAll(new OrganizeStateSC { OrganizeStateName = "State closed" }, db).Single().OrganizeStateName);
+                Assert.Equal(1, OrganizeState.CountAll(new OrganizeStateSC { OrganizeStateNameLike = "open" }, db));
+            }
+        }
+
+        [Fact]
+        public void CombinedPredicatesKeepInnerLambdasAndShortCircuit()
+        {
+            string[] names = { "Inner" };
+            Func<CityInfo, bool> inner = PredicateExtensions.True<CityInfo>().And(t => names.Any(n => n == t.CityName)).Compile();
+            Assert.True(inner(new CityInfo { CityName = "Inner" }));
+
+            Expression<Func<CityInfo, bool>> named = t => t.CityName != null;
+            Assert.False(named.And(t => t.CityName.Length > 0).Compile()(new CityInfo()));
+            Assert.True(PredicateExtensions.False<CityInfo>().Or(t => t.CityName == null).Or(t => t.CityName.Length > 0).Compile()(new CityInfo()));
         }
     }
 }

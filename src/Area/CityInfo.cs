@@ -368,6 +368,13 @@ namespace WelveNix.DBModel.Area
         /// </summary>
         protected static CityInfo _SearchOne(CityInfoSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -509,7 +516,7 @@ namespace WelveNix.DBModel.Area
             {
                 // An empty table gives 0, so the first CityId is 1; the id is not reserved, so ids
                 // issued at the same time may collide.
-                long id = dbContext.CityInfo.Max(t => t.CityId).GetValueOrDefault();
+                long id = new[] { dbContext.CityInfo.Max(t => t.CityId), dbContext.CityInfo.Local.Max(t => t.CityId) }.Max().GetValueOrDefault();
                 return Convert.ToInt64(id + 1);
             }
             finally

@@ -250,6 +250,13 @@ namespace WelveNix.DBModel.Employee
         /// </summary>
         protected static ConsumerRole _SearchOne(ConsumerRoleSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -329,8 +336,8 @@ namespace WelveNix.DBModel.Employee
 
         /// <summary>
         /// The next id is the current maximum plus one. An empty table gives 1; a maximum of 7
-        /// gives 8. Rows not yet saved are not seen, so two calls before a save return the same
-        /// value.
+        /// gives 8. Rows this context adds count too; two contexts that have not saved yet can get the
+        /// same value.
         /// </summary>
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
@@ -343,7 +350,7 @@ namespace WelveNix.DBModel.Employee
 
             try
             {
-                return Convert.ToInt64((dbContext.ConsumerRole.Max(t => t.ConsumerRoleId) ?? 0) + 1);
+                return Convert.ToInt64((new[] { dbContext.ConsumerRole.Max(t => t.ConsumerRoleId), dbContext.ConsumerRole.Local.Max(t => t.ConsumerRoleId) }.Max() ?? 0) + 1);
             }
             finally
             {

@@ -167,6 +167,10 @@ namespace WelveNix.DBModel.Employee
         protected static System.Linq.Expressions.Expression<Func<WelveNix.DBModel.Employee.ContentUpdateLog, bool>> _GetCriterion(ContentUpdateLogSC sc)
         {
             System.Linq.Expressions.Expression<Func<WelveNix.DBModel.Employee.ContentUpdateLog, bool>> predicate = PredicateExtensions.True<WelveNix.DBModel.Employee.ContentUpdateLog>();
+            if (sc.ContentUpdateLogIdArr != null)
+            {
+                predicate = predicate.And(t => sc.ContentUpdateLogIdArr.Contains(t.ContentUpdateLogId));
+            }
             // Exact match on the new content, applied only when a non-empty value is given.
             if (!string.IsNullOrEmpty(sc.NewContent))
             {
@@ -237,6 +241,13 @@ namespace WelveNix.DBModel.Employee
         /// </summary>
         protected static WelveNix.DBModel.Employee.ContentUpdateLog _SearchOne(ContentUpdateLogSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Returns the newest matching entry by default, or null when none matches.
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }

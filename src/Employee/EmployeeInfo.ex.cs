@@ -593,6 +593,13 @@ namespace WelveNix.DBModel.Employee
         /// </summary>
         protected static EmployeeInfo _SearchOne(EmployeeInfoSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -886,7 +893,7 @@ namespace WelveNix.DBModel.Employee
             }
             try
             {
-                long value = dbContext.EmployeeInfo.Max(t => t.EmployeeInfoId) ?? 0;
+                long value = new[] { dbContext.EmployeeInfo.Max(t => t.EmployeeInfoId), dbContext.EmployeeInfo.Local.Max(t => t.EmployeeInfoId) }.Max() ?? 0;
                 return Convert.ToInt64((value + 1));
             }
             finally

@@ -445,6 +445,13 @@ namespace WelveNix.DBModel.Employee
         /// <returns>单条记录。</returns>
         protected static EmployeeLog _SearchOne(EmployeeLogSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Returns the first row of the ordered and, when requested, paged set, so with paging
             // it is the first row of that page; null when nothing matches.
             return _SearchAll(sc, dbContext).FirstOrDefault();

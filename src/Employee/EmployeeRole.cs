@@ -242,8 +242,8 @@ namespace WelveNix.DBModel.Employee
 			if (this.SortNO == null) this.SortNO = (dbContext.EmployeeRole.Max(t=>t.SortNO) ?? 0) + 1;
 			if (this.AddTime == null) this.AddTime = DateTime.Now;
 			if (this.UpdateTime == null) this.UpdateTime = DateTime.Now;
-			// The id is the highest stored EmployeeRoleId plus one. Max reads saved rows only, so
-			// roles added to the context but not yet saved are not counted.
+			// The id is the highest EmployeeRoleId plus one, counting roles added to the context
+			// but not yet saved.
 			if (this.EmployeeRoleId == null) this.EmployeeRoleId = NewId(dbContext);
 		}
 
@@ -345,6 +345,13 @@ namespace WelveNix.DBModel.Employee
 		/// <returns>返回表实体类的对象每次返回的都是新的对象</returns>
 		protected static EmployeeRole _SearchOne(EmployeeRoleSC sc, WelveNixDBModel.WelveNixDB dbContext = null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDBModel.WelveNixDB tempContext = new WelveNixDBModel.WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
 			// Takes the first row after the default or requested ordering, so with no Sort this is
 			// the highest SortNO.
 			return _SearchAll(sc, dbContext).FirstOrDefault();
@@ -433,7 +440,7 @@ namespace WelveNix.DBModel.Employee
 			try
 			{
 				// "?? 0" makes an empty table start at id 1.
-				long id = Convert.ToInt64((dbContext.EmployeeRole.Max(t => t.EmployeeRoleId) ?? 0) + 1);
+				long id = Convert.ToInt64((new[] { dbContext.EmployeeRole.Max(t => t.EmployeeRoleId), dbContext.EmployeeRole.Local.Max(t => t.EmployeeRoleId) }.Max() ?? 0) + 1);
 				return id;
 			}
 			finally

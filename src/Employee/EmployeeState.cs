@@ -199,7 +199,7 @@ namespace WelveNix.DBModel.Employee
 		protected void _SetDefaultValue(WelveNixDBModel.WelveNixDB dbContext)
 		{
 			// Only the id gets a default: the highest stored EmployeeStateId plus one, or 1 on an
-			// empty table. Rows added but not yet saved are not counted.
+			// empty table. Rows added to the context but not yet saved count too.
 			if (this.EmployeeStateId == null) this.EmployeeStateId = NewId(dbContext);
 		}
 
@@ -277,6 +277,13 @@ namespace WelveNix.DBModel.Employee
 		/// <returns>返回表实体类的对象每次返回的都是新的对象</returns>
 		protected static EmployeeState _SearchOne(EmployeeStateSC sc, WelveNixDBModel.WelveNixDB dbContext = null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDBModel.WelveNixDB tempContext = new WelveNixDBModel.WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
 			return _SearchAll(sc, dbContext).FirstOrDefault();
 		}
 
@@ -353,7 +360,7 @@ namespace WelveNix.DBModel.Employee
 			try
 			{
 				// "?? 0" makes the first id 1.
-				long id = Convert.ToInt64((dbContext.EmployeeState.Max(t => t.EmployeeStateId) ?? 0) + 1);
+				long id = Convert.ToInt64((new[] { dbContext.EmployeeState.Max(t => t.EmployeeStateId), dbContext.EmployeeState.Local.Max(t => t.EmployeeStateId) }.Max() ?? 0) + 1);
 				return id;
 			}
 			finally

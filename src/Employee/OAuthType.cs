@@ -246,6 +246,13 @@ namespace WelveNix.DBModel.Employee
 
         protected static OAuthType _SearchOne(OAuthTypeSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Returns the first row in _GetOrder's order, which by default is the highest matching
             // id.
             return _SearchAll(sc, dbContext).FirstOrDefault();
@@ -324,8 +331,8 @@ namespace WelveNix.DBModel.Employee
         }
 
         /// <summary>
-        /// The next id is the current maximum plus one. An empty table gives 1. Rows not yet saved
-        /// are not seen, so two calls before a save return the same value.
+        /// The next id is the current maximum plus one. An empty table gives 1. Rows this context adds
+        /// count too; two contexts that have not saved yet can get the same value.
         /// </summary>
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
@@ -338,7 +345,7 @@ namespace WelveNix.DBModel.Employee
 
             try
             {
-                return Convert.ToInt64((dbContext.OAuthType.Max(t => t.OAuthTypeId) ?? 0) + 1);
+                return Convert.ToInt64((new[] { dbContext.OAuthType.Max(t => t.OAuthTypeId), dbContext.OAuthType.Local.Max(t => t.OAuthTypeId) }.Max() ?? 0) + 1);
             }
             finally
             {

@@ -401,6 +401,13 @@ namespace WelveNix.DBModel.Employee
 
         protected static OAuthUser _SearchOne(OAuthUserSC sc ,WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc,dbContext).FirstOrDefault();
         }
 
@@ -629,17 +636,9 @@ namespace WelveNix.DBModel.Employee
             {
                 throw new ModelException("Token已存在");
             }
-            if (dbContext.OAuthUser.Count(t => t.Expires_In == Expires_In && t.OAuthUserId != OAuthUserId) > 0)
-            {
-                throw new ModelException("Token过期时间已存在");
-            }
             if (dbContext.OAuthUser.Count(t => t.Refresh_Token == Refresh_Token && t.OAuthUserId != OAuthUserId) > 0)
             {
                 throw new ModelException("刷新的Token已存在");
-            }
-            if (dbContext.OAuthUser.Count(t => t.Re_Expires_In == Re_Expires_In && t.OAuthUserId != OAuthUserId) > 0)
-            {
-                throw new ModelException("刷新Token过期时间已存在");
             }
             if (dbContext.OAuthUser.Count(t => t.NickName == NickName && t.OAuthUserId != OAuthUserId) > 0)
             {
@@ -652,10 +651,6 @@ namespace WelveNix.DBModel.Employee
             if (dbContext.OAuthUser.Count(t => t.Unionid == Unionid && t.OAuthUserId != OAuthUserId) > 0)
             {
                 throw new ModelException("Unionid已存在");
-            }
-            if (dbContext.OAuthUser.Count(t => t.Sex == Sex && t.OAuthUserId != OAuthUserId) > 0)
-            {
-                throw new ModelException("性别已存在");
             }
             if (dbContext.OAuthUser.Count(t => t.HeadImageUrl == HeadImageUrl && t.OAuthUserId != OAuthUserId) > 0)
             {

@@ -308,6 +308,13 @@ namespace WelveNix.DBModel.Employee
 
 		protected static PermissionModule _SearchOne(PermissionModuleSC sc, WelveNixDB dbContext = null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDB tempContext = new WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
 			// Takes the first row after filtering, ordering and any paging, so the page settings
 			// affect which row is returned.
 			return _SearchAll(sc, dbContext).FirstOrDefault();
@@ -402,7 +409,7 @@ namespace WelveNix.DBModel.Employee
 			
 			try
 			{
-				var newId = dbContext.PermissionModule.Max(t => t.ModuleId)??0;
+				var newId = new[] { dbContext.PermissionModule.Max(t => t.ModuleId), dbContext.PermissionModule.Local.Max(t => t.ModuleId) }.Max()??0;
 				return Convert.ToInt64(newId + 1);
 			}
 			finally

@@ -267,6 +267,13 @@ namespace WelveNix.DBModel.Employee
         
         protected static PermissionOperate _SearchOne(PermissionOperateSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Without paging this is the first row under the chosen order.
             PermissionOperate result = _SearchAll(sc, dbContext).FirstOrDefault();
             return result;
@@ -355,7 +362,7 @@ namespace WelveNix.DBModel.Employee
             try
             {
                 // An empty table yields 0, so the first id is 1.
-                long maxId = dbContext.PermissionOperate.Max(t => t.OperateId).GetValueOrDefault();
+                long maxId = new[] { dbContext.PermissionOperate.Max(t => t.OperateId), dbContext.PermissionOperate.Local.Max(t => t.OperateId) }.Max().GetValueOrDefault();
                 return Convert.ToInt64(maxId + 1);
             }
             finally

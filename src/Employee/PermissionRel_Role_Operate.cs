@@ -366,6 +366,13 @@ namespace WelveNix.DBModel.Employee
         /// </summary>
         protected static PermissionRel_Role_Operate _SearchOne(PermissionRel_Role_OperateSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Runs the full sorted search, including any paging, and returns its first row or
             // null.
             return _SearchAll(sc, dbContext).FirstOrDefault();

@@ -414,7 +414,7 @@ namespace WelveNix.DBModel.Employee
             {
                 // Max over an empty table yields null, which becomes 0, so the first ID is 1. If
                 // the largest existing ID is 41, the next is 42.
-                long maxId = dbContext.SexType.Max(t => t.SexId).GetValueOrDefault();
+                long maxId = new[] { dbContext.SexType.Max(t => t.SexId), dbContext.SexType.Local.Max(t => t.SexId) }.Max().GetValueOrDefault();
                 return Convert.ToInt64(maxId + 1L);
             }
             finally

@@ -254,6 +254,13 @@ namespace WelveNix.DBModel.Employee
 
         protected static SubAccountType _SearchOne(SubAccountTypeSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Takes the first row under the search's own order, so with no Sort this is the
             // highest matching id.
             return _SearchAll(sc, dbContext).FirstOrDefault();
@@ -335,7 +342,7 @@ namespace WelveNix.DBModel.Employee
             {
                 // On an empty table Max gives null, which becomes 0, so the first id is 1.
                 // Example: highest id 41 gives 42.
-                var key = dbContext.SubAccountType.Max(t => t.SubAccountTypeId).GetValueOrDefault();
+                var key = new[] { dbContext.SubAccountType.Max(t => t.SubAccountTypeId), dbContext.SubAccountType.Local.Max(t => t.SubAccountTypeId) }.Max().GetValueOrDefault();
 
                 return Convert.ToInt64(key + 1);
             }

@@ -349,6 +349,13 @@ namespace WelveNix.DBModel.Employee
         /// </summary>
         protected static UploadLog _SearchOne(UploadLogSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 

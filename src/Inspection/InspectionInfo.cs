@@ -370,6 +370,13 @@ namespace WelveNix.DBModel.Inspection
         }
         protected static InspectionInfo _SearchOne(InspectionInfoSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // This uses the same filter and ordering as SearchAll, so it returns the first row of
             // that order. With the default order, that is the most recently added match.
             return _SearchAll(sc, dbContext).FirstOrDefault();
@@ -457,7 +464,7 @@ namespace WelveNix.DBModel.Inspection
             }
             try
             {
-                return Convert.ToInt64(dbContext.InspectionInfo.Max(t => t.InspectionInfoId).GetValueOrDefault() + 1);
+                return Convert.ToInt64(new[] { dbContext.InspectionInfo.Max(t => t.InspectionInfoId), dbContext.InspectionInfo.Local.Max(t => t.InspectionInfoId) }.Max().GetValueOrDefault() + 1);
             }
             finally
             {

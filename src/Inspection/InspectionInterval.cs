@@ -250,6 +250,13 @@ namespace WelveNix.DBModel.Inspection
         /// </summary>
         protected static WelveNix.DBModel.Inspection.InspectionInterval _SearchOne(InspectionIntervalSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Returns the first row under the same filters and ordering, or null when nothing
             // matches. With paging set, it is the first row of that page.
             return _SearchAll(sc, dbContext).FirstOrDefault();
@@ -346,7 +353,7 @@ namespace WelveNix.DBModel.Inspection
             {
                 // The next ID is the current maximum plus one; an empty table gives 1. With a
                 // highest ID of 41 the result is 42. The value is read, not reserved.
-                return Convert.ToInt64((dbContext.InspectionInterval.Max(t => t.InspectionIntervalId) ?? 0) + 1);
+                return Convert.ToInt64((new[] { dbContext.InspectionInterval.Max(t => t.InspectionIntervalId), dbContext.InspectionInterval.Local.Max(t => t.InspectionIntervalId) }.Max() ?? 0) + 1);
             }
             finally
             {

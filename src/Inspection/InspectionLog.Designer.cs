@@ -298,6 +298,13 @@ namespace WelveNix.DBModel.Inspection
 		// 单条查询方法
 		protected static InspectionLog _SearchOne(InspectionLogSC sc, WelveNixDB dbContext = null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDB tempContext = new WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
 			return _SearchAll(sc, dbContext).FirstOrDefault();
 		}
 		

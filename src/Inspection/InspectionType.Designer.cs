@@ -242,6 +242,13 @@ namespace WelveNix.DBModel.Inspection
 		// 单条查询方法
 		protected static InspectionType _SearchOne(InspectionTypeSC sc, WelveNixDB dbContext = null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDB tempContext = new WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
 			return _SearchAll(sc, dbContext).FirstOrDefault();
 		}
 		
@@ -312,7 +319,7 @@ namespace WelveNix.DBModel.Inspection
 			}
 			try
 			{
-				return Convert.ToInt64((dbContext.InspectionType.Max(t => t.InspectionTypeId) ?? 0) + 1);
+				return Convert.ToInt64((new[] { dbContext.InspectionType.Max(t => t.InspectionTypeId), dbContext.InspectionType.Local.Max(t => t.InspectionTypeId) }.Max() ?? 0) + 1);
 			}
 			finally
 			{

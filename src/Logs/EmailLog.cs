@@ -355,6 +355,13 @@ namespace WelveNix.DBModel.Logs
 
 		protected static EmailLog _SearchOne(EmailLogSC sc, WelveNixDB dbContext = null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDB tempContext = new WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
             return _SearchAll(sc, dbContext).FirstOrDefault();
 		}
 

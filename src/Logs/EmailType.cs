@@ -261,6 +261,13 @@ namespace WelveNix.DBModel.Logs
 
 		protected static EmailType _SearchOne(EmailTypeSC sc, WelveNixDB dbContext = null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDB tempContext = new WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
             return _SearchAll(sc, dbContext).FirstOrDefault();
 		}
 
@@ -341,7 +348,7 @@ namespace WelveNix.DBModel.Logs
 			}
 			try
 			{
-				var obj = dbContext.EmailType.Max(t => t.EmailTypeId) ?? 0;
+				var obj = new[] { dbContext.EmailType.Max(t => t.EmailTypeId), dbContext.EmailType.Local.Max(t => t.EmailTypeId) }.Max() ?? 0;
 				return Convert.ToInt64(obj + 1);
 			}
 			finally

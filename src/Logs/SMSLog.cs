@@ -358,6 +358,13 @@ namespace WelveNix.DBModel.Logs
 
         protected static SMSLog _SearchOne(SMSLogSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Paging from sc still applies, so this is the first row of the requested page, not of
             // the whole table.
             return _SearchAll(sc, dbContext).FirstOrDefault();

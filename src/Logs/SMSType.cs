@@ -252,6 +252,13 @@ namespace WelveNix.DBModel.Logs
 
         protected static SMSType _SearchOne(SMSTypeSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -328,7 +335,7 @@ namespace WelveNix.DBModel.Logs
             {
                 // Max + 1, or 1 on an empty table. Nothing here stops two concurrent creates from
                 // reading the same Max and getting the same id.
-                return Convert.ToInt64((dbContext.SMSType.Max(t => t.SMSTypeId) ?? 0) + 1);
+                return Convert.ToInt64((new[] { dbContext.SMSType.Max(t => t.SMSTypeId), dbContext.SMSType.Local.Max(t => t.SMSTypeId) }.Max() ?? 0) + 1);
             }
             finally
             {

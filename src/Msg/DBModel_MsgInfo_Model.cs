@@ -294,6 +294,13 @@ namespace WelveNix.DBModel.Msg
 		///</summary>
 		protected static MsgInfo _SearchOne(MsgInfoSC sc,WelveNixDB dbContext=null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDB tempContext = new WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
 			var result = _SearchAll(sc,dbContext).FirstOrDefault();
 			return result;
 		}

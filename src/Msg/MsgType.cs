@@ -185,6 +185,13 @@ namespace WelveNix.DBModel.Msg
         }
 	    protected static MsgType _SearchOne(MsgTypeSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // The first row follows the sort and the criteria of sc.
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
@@ -263,7 +270,7 @@ namespace WelveNix.DBModel.Msg
                 // Max over an empty table yields null, so the first id is 1; with ids 3 and 7
                 // present the next is 8. Two contexts calling this before either saves get the
                 // same id.
-                var data = dbContext.MsgType.Max(t => t.MsgTypeId) ?? 0;
+                var data = new[] { dbContext.MsgType.Max(t => t.MsgTypeId), dbContext.MsgType.Local.Max(t => t.MsgTypeId) }.Max() ?? 0;
                 return Convert.ToInt64(data + 1);
             }
             finally

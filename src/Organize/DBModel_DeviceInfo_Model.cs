@@ -254,6 +254,13 @@ namespace WelveNix.DBModel.Organize
 		///</summary>
 		protected static DeviceInfo _SearchOne(DeviceInfoSC sc,WelveNixDB dbContext=null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDB tempContext = new WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
 			var result = _SearchAll(sc,dbContext).FirstOrDefault();
 			return result;
 		}

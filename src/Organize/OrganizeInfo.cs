@@ -413,6 +413,13 @@ namespace WelveNix.DBModel.Organize
 
     protected static OrganizeInfo _SearchOne(OrganizeInfoSC sc, WelveNixDB dbContext = null)
     {
+        if (dbContext == null)
+        {
+            using (WelveNixDB tempContext = new WelveNixDB())
+            {
+                return _SearchAll(sc, tempContext).FirstOrDefault();
+            }
+        }
       return _SearchAll(sc, dbContext).FirstOrDefault();
     }
 
@@ -539,9 +546,9 @@ namespace WelveNix.DBModel.Organize
       {
         // A new id is the current maximum plus one, or 1 when the table is empty. The maximum
         // includes logically deleted rows, since no DeleteTime filter is applied here, so their
-        // ids are never reused. Two creations before either is saved read the same maximum and get
-        // the same id.
-        long maxValue = dbContext.OrganizeInfo.Max(t => t.OrganizeId) ?? default(long);
+        // ids are never reused. Rows this context adds count too; two contexts that create before
+        // either saves read the same maximum and get the same id.
+        long maxValue = new[] { dbContext.OrganizeInfo.Max(t => t.OrganizeId), dbContext.OrganizeInfo.Local.Max(t => t.OrganizeId) }.Max() ?? default(long);
         return Convert.ToInt64(maxValue + 1);
       }
       finally

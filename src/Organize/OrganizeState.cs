@@ -146,6 +146,14 @@ namespace WelveNix.DBModel.Organize
             {
                 a = a.And(t => sc.OrganizeStateIdArr.Contains(t.OrganizeStateId));
             }
+            if (!string.IsNullOrEmpty(sc.OrganizeStateName))
+            {
+                a = a.And(t => t.OrganizeStateName == sc.OrganizeStateName);
+            }
+            if (!string.IsNullOrEmpty(sc.OrganizeStateNameLike))
+            {
+                a = a.And(t => t.OrganizeStateName.Contains(sc.OrganizeStateNameLike));
+            }
 
             return a;
         }
@@ -202,6 +210,13 @@ namespace WelveNix.DBModel.Organize
 
         protected static OrganizeState _SearchOne(OrganizeStateSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -317,7 +332,7 @@ namespace WelveNix.DBModel.Organize
             {
                 // Max over an empty table yields null, which the ?? turns into 0 so the first
                 // record gets key 1.
-                var result = (dbContext.OrganizeState.Max(t => t.OrganizeStateId) ?? 0);
+                var result = (new[] { dbContext.OrganizeState.Max(t => t.OrganizeStateId), dbContext.OrganizeState.Local.Max(t => t.OrganizeStateId) }.Max() ?? 0);
                 return result + 1;
             }
             finally

@@ -240,6 +240,13 @@ namespace WelveNix.DBModel.Organize
 
         protected static OrganizeType _SearchOne(OrganizeTypeSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -355,7 +362,7 @@ namespace WelveNix.DBModel.Organize
             {
                 // Max over an empty table yields null, which the ?? turns into 0 so the first
                 // record gets key 1.
-                var result = (dbContext.OrganizeType.Max(t => t.OrganizeTypeId) ?? 0);
+                var result = (new[] { dbContext.OrganizeType.Max(t => t.OrganizeTypeId), dbContext.OrganizeType.Local.Max(t => t.OrganizeTypeId) }.Max() ?? 0);
                 return result + 1;
             }
             finally

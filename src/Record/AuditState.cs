@@ -259,6 +259,13 @@ namespace WelveNix.DBModel.Record
         #region SearchOne Method
         protected static AuditState _SearchOne(AuditStateSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             AuditState res = _SearchAll(sc, dbContext).FirstOrDefault();
             return res;
         }
@@ -374,7 +381,7 @@ namespace WelveNix.DBModel.Record
             {
                 // An empty table yields null, treated as 0, so the first id is 1. The value is not
                 // reserved, so ids computed at once can collide.
-                object maxId = dbContext.AuditState.Max(t => t.AuditStateId);
+                object maxId = new[] { dbContext.AuditState.Max(t => t.AuditStateId), dbContext.AuditState.Local.Max(t => t.AuditStateId) }.Max();
                 maxId = maxId == null ? 0 : maxId;
                 long newId = Convert.ToInt64(maxId) + 1;
                 return newId;

@@ -297,6 +297,13 @@ namespace WelveNix.DBModel.Record
 
         protected static CostRecord _SearchOne(CostRecordSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             CostRecord result = _SearchAll(sc, dbContext).FirstOrDefault();
             return result;
         }

@@ -338,6 +338,13 @@ namespace WelveNix.DBModel.Record
 
         protected static CostType _SearchOne(CostTypeSC sc, WelveNixDB dbContext = null)
         {                                               
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // This takes the first row after filtering, ordering and paging, so it depends on the
             // sort in sc.
             return _SearchAll(sc, dbContext).FirstOrDefault();
@@ -418,7 +425,7 @@ namespace WelveNix.DBModel.Record
             try
             {
                 // Max over a nullable column yields null on an empty table, which becomes 0 here.
-                long lastId = dbContext.CostType.Max(t => t.CostTypeId).GetValueOrDefault();
+                long lastId = new[] { dbContext.CostType.Max(t => t.CostTypeId), dbContext.CostType.Local.Max(t => t.CostTypeId) }.Max().GetValueOrDefault();
                 return Convert.ToInt64(lastId+1);
             }
             finally

@@ -417,6 +417,13 @@ namespace WelveNix.DBModel.Record
 
         protected static EmployeeBalance _SearchOne(EmployeeBalanceSC sc, WelveNixDB dbContext = null)
         {                                               
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 

@@ -425,6 +425,13 @@ namespace WelveNix.DBModel.Record
 
         protected static RechargeApply _SearchOne(RechargeApplySC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
 
             var list = _SearchAll(sc, dbContext);
             // Returns the first row in the search's sort order, which is the newest AddTime by

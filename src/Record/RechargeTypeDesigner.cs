@@ -120,6 +120,13 @@ RechargeTypeId=RechargeTypeId??NewId(dbContext);        }
 
         protected static RechargeType _SearchOne(RechargeTypeSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -191,7 +198,7 @@ RechargeTypeId=RechargeTypeId??NewId(dbContext);        }
             try
             {
                 // Maximum plus one: ids 1, 2 and 5 give 6, and an empty table gives 1.
-                return Convert.ToInt64((dbContext.RechargeType.Max(t => t.RechargeTypeId) ?? 0) + 1);
+                return Convert.ToInt64((new[] { dbContext.RechargeType.Max(t => t.RechargeTypeId), dbContext.RechargeType.Local.Max(t => t.RechargeTypeId) }.Max() ?? 0) + 1);
             }
             finally
             {

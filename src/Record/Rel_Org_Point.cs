@@ -319,6 +319,13 @@ namespace WelveNix.DBModel.Record
         #region SearchOne Method
         protected static Rel_Org_Point _SearchOne(Rel_Org_PointSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Takes the first row under the same ordering and paging as SearchAll, so it is the
             // newest match unless Sort says otherwise.
             Rel_Org_Point res = _SearchAll(sc, dbContext).FirstOrDefault();

@@ -437,6 +437,13 @@ public class TempApply : BaseDB<TempApply, WelveNixDB>
 
     protected static TempApply _SearchOne(TempApplySC sc, WelveNixDB dbContext = null)
     {
+        if (dbContext == null)
+        {
+            using (WelveNixDB tempContext = new WelveNixDB())
+            {
+                return _SearchAll(sc, tempContext).FirstOrDefault();
+            }
+        }
         // Takes the first row after ordering and paging, so the result depends on Sort and on the
         // paging settings.
         return _SearchAll(sc, dbContext).FirstOrDefault();

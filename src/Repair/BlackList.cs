@@ -341,6 +341,13 @@ namespace WelveNix.DBModel.Repair
         /// <param name="dbContext"></param>
         protected static BlackList _SearchOne(BlackListSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -431,9 +438,9 @@ namespace WelveNix.DBModel.Repair
             try
             {
                 // The next id is the current maximum plus one, read at call time; an empty table
-                // gives Max null, so the first id is 1. Two callers reading before either saves
+                // gives Max null, so the first id is 1. Two contexts reading before either saves
                 // get the same id.
-                return Convert.ToInt64(dbContext.BlackList.Max(t => t.Id).GetValueOrDefault() + 1);             
+                return Convert.ToInt64(new[] { dbContext.BlackList.Max(t => t.Id), dbContext.BlackList.Local.Max(t => t.Id) }.Max().GetValueOrDefault() + 1);             
             }
             finally
             {

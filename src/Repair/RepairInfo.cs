@@ -381,6 +381,13 @@ namespace WelveNix.DBModel.Repair
         /// </summary>
         protected static RepairInfo _SearchOne(RepairInfoSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -482,10 +489,10 @@ namespace WelveNix.DBModel.Repair
             }
             try
             {
-                // The new key is the current maximum plus one, or 1 on an empty table. Two callers
+                // The new key is the current maximum plus one, or 1 on an empty table. Two contexts
                 // reading the same maximum before either saves get the same key, because the key
                 // is not database generated.
-                long result = dbContext.RepairInfo.Max(t => t.RepairInfoId) ?? 0;
+                long result = new[] { dbContext.RepairInfo.Max(t => t.RepairInfoId), dbContext.RepairInfo.Local.Max(t => t.RepairInfoId) }.Max() ?? 0;
                 return Convert.ToInt64(result + 1);
             }
             finally
@@ -752,8 +759,8 @@ namespace WelveNix.DBModel.Repair
             // AddTime is only filled when missing, so a caller-supplied time is kept.
             AddTime = AddTime ?? DateTime.Now;
             // The key is assigned only when the caller has not set one. NewId is called with the
-            // same context, so the key is read from the table as it stands, before this record is
-            // added.
+            // same context, so the key counts the stored rows and those this context is adding,
+            // before this record is added.
             RepairInfoId = RepairInfoId ?? NewId(dbContext);
         }
 

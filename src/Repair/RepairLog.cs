@@ -364,6 +364,13 @@ namespace WelveNix.DBModel.Repair
 
         protected static RepairLog _SearchOne(RepairLogSC sc, DBModel.WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (DBModel.WelveNixDB tempContext = new DBModel.WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -441,7 +448,7 @@ namespace WelveNix.DBModel.Repair
                 // The next id is the current maximum plus one, or 1 when the table is empty. Two
                 // callers running at the same time can read the same maximum and produce the same
                 // id. Entity Framework returns null from Max over no rows, which ?? turns into 0.
-                long maxId = dbContext.RepairLog.Max(t => t.RepairLogId) ?? 0;
+                long maxId = new[] { dbContext.RepairLog.Max(t => t.RepairLogId), dbContext.RepairLog.Local.Max(t => t.RepairLogId) }.Max() ?? 0;
                 return Convert.ToInt64(maxId + 1);
             }
             finally

@@ -47,6 +47,13 @@ namespace WelveNix.DBModel.Repair
         /// <returns>序列</returns>
 		public static IList<RepairLogPic> SearchAll(RepairLogPicSC sc, WelveNixDB dbContext)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).ToArray();
+                }
+            }
             // The query is materialized here, so it runs against dbContext before this method
             // returns. The caller gets an array that no longer depends on the context being open.
             return _SearchAll(sc, dbContext).ToArray();
@@ -381,6 +388,13 @@ namespace WelveNix.DBModel.Repair
         /// <returns>对象</returns>
         protected static RepairLogPic _SearchOne(RepairLogPicSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -465,7 +479,7 @@ namespace WelveNix.DBModel.Repair
             {
                 // GetValueOrDefault turns the null maximum of an empty table into 0, so the first
                 // id is 1. For example, stored ids 5 and 9 give 10.
-                return Convert.ToInt64(dbContext.RepairLogPic.Max<RepairLogPic, long?>(t => t.RepairLogPicId).GetValueOrDefault() + 1);
+                return Convert.ToInt64(new[] { dbContext.RepairLogPic.Max<RepairLogPic, long?>(t => t.RepairLogPicId), dbContext.RepairLogPic.Local.Max<RepairLogPic, long?>(t => t.RepairLogPicId) }.Max().GetValueOrDefault() + 1);
             }
             finally
             {

@@ -47,6 +47,13 @@ namespace WelveNix.DBModel.Repair
         /// <returns>序列</returns>
 		public static IList<RepairPic> SearchAll(RepairPicSC sc, WelveNixDB dbContext)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).ToArray();
+                }
+            }
             // The query is materialized here, so it runs against dbContext before this method
             // returns.
             return _SearchAll(sc, dbContext).ToArray();
@@ -372,6 +379,13 @@ namespace WelveNix.DBModel.Repair
         /// <returns>对象</returns>
         protected static RepairPic _SearchOne(RepairPicSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             return _SearchAll(sc, dbContext).FirstOrDefault();
         }
 
@@ -450,7 +464,7 @@ namespace WelveNix.DBModel.Repair
             {
                 // An empty table gives a maximum of null, which becomes 0, so the first id is 1.
                 // For example, stored ids 3 and 7 give 8.
-                return Convert.ToInt64(dbContext.RepairPic.Max<RepairPic, long?>(t => t.RepairPicId).GetValueOrDefault() + 1);
+                return Convert.ToInt64(new[] { dbContext.RepairPic.Max<RepairPic, long?>(t => t.RepairPicId), dbContext.RepairPic.Local.Max<RepairPic, long?>(t => t.RepairPicId) }.Max().GetValueOrDefault() + 1);
             }
             finally
             {

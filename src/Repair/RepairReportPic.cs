@@ -315,6 +315,13 @@ namespace WelveNix.DBModel.Repair
 		/// </summary>
 		protected static RepairReportPic _SearchOne(RepairReportPicSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             var model = _SearchAll(sc, dbContext).FirstOrDefault();
             return model;
         }
@@ -393,7 +400,7 @@ namespace WelveNix.DBModel.Repair
                 // With an empty table Max yields null, so the first id is 1; otherwise it is the
                 // current maximum plus one. Concurrent creators can get the same id before either
                 // saves.
-                long maxId = dbContext.RepairReportPic.Max(t => t.RepairReportPicId)??0;
+                long maxId = new[] { dbContext.RepairReportPic.Max(t => t.RepairReportPicId), dbContext.RepairReportPic.Local.Max(t => t.RepairReportPicId) }.Max()??0;
                 return Convert.ToInt64(maxId + 1);
 			}
 			finally

@@ -300,6 +300,13 @@ namespace WelveNix.DBModel.Repair
 		/// </summary>
 		protected static RepairState _SearchOne(RepairStateSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             var model = _SearchAll(sc, dbContext).FirstOrDefault();
             return model;
         }
@@ -390,7 +397,7 @@ namespace WelveNix.DBModel.Repair
                 // With an empty table Max yields null, so the first id issued is 1; with ids 3 and
                 // 7 present the next is 8. Two contexts calling this before either saves get the
                 // same value.
-                long maxId = dbContext.RepairState.Max(t => t.RepairStateId)??0;
+                long maxId = new[] { dbContext.RepairState.Max(t => t.RepairStateId), dbContext.RepairState.Local.Max(t => t.RepairStateId) }.Max()??0;
                 return Convert.ToInt64(maxId + 1);
 			}
 			finally

@@ -352,9 +352,15 @@ namespace WelveNix.DBModel.Repair
         /// </summary>
         protected static WelveNix.DBModel.Repair.RepairType _SearchOne(RepairTypeSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return WelveNix.DBModel.Repair.RepairType._SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // Runs the full filtered, ordered and paged query and takes the first row, so paging
-            // fields in sc change which row is returned. A null dbContext reaches _SearchAll and
-            // is dereferenced there.
+            // fields in sc change which row is returned.
             var model = WelveNix.DBModel.Repair.RepairType._SearchAll(sc, dbContext).FirstOrDefault();
             return model;
         }
@@ -485,9 +491,9 @@ namespace WelveNix.DBModel.Repair
             try
             {
                 // Max over an empty table yields null, so the first id is 0 + 1 = 1; with ids 3
-                // and 7 present the next id is 8. Two callers reading Max before either saves will
+                // and 7 present the next id is 8. Two contexts reading Max before either saves will
                 // get the same id.
-                var maxId = dbContext.RepairType.Max(t => t.RepairTypeId) ?? 0;
+                var maxId = new[] { dbContext.RepairType.Max(t => t.RepairTypeId), dbContext.RepairType.Local.Max(t => t.RepairTypeId) }.Max() ?? 0;
                 return Convert.ToInt64(maxId + 1);
             }
             finally

@@ -207,6 +207,13 @@ namespace WelveNix.DBModel.Settings
 		
 		protected static CommonSettings _SearchOne(CommonSettingsSC sc,WelveNixDB dbContext=null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDB tempContext = new WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
 			return _SearchAll(sc,dbContext).FirstOrDefault();
 		}
 		
@@ -260,7 +267,7 @@ namespace WelveNix.DBModel.Settings
 
 		/// <summary>
 		/// The next id is the maximum plus one: a maximum of 41 gives 42, and an empty table gives
-		/// 1. The value is read from the rows already stored.
+		/// 1. The value counts the rows already stored and those this context adds.
 		/// </summary>
 		protected static long? _NewId(WelveNixDB dbContext = null)
 		{
@@ -272,7 +279,7 @@ namespace WelveNix.DBModel.Settings
 			}
 			try
 			{
-				long nextID = dbContext.CommonSettings.Max(t => t.CommonSettingsId) ?? 0;
+				long nextID = new[] { dbContext.CommonSettings.Max(t => t.CommonSettingsId), dbContext.CommonSettings.Local.Max(t => t.CommonSettingsId) }.Max() ?? 0;
 				nextID = Convert.ToInt64(nextID + 1);
 				return nextID;
 			}

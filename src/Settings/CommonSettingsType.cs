@@ -303,6 +303,13 @@ namespace WelveNix.DBModel.Settings
         /// </summary>
         protected static CommonSettingsType _SearchOne(CommonSettingsTypeSC sc, WelveNixDB dbContext = null)
         {
+            if (dbContext == null)
+            {
+                using (WelveNixDB tempContext = new WelveNixDB())
+                {
+                    return _SearchAll(sc, tempContext).FirstOrDefault();
+                }
+            }
             // The result is the first row after the sort and filter, not a check that only one row
             // matches.
             return _SearchAll(sc, dbContext).FirstOrDefault();
@@ -418,7 +425,7 @@ namespace WelveNix.DBModel.Settings
             {
                 // An empty table gives 0, so the first id is 1; the id is not reserved, so ids
                 // issued at the same time may collide.
-                long id = dbContext.CommonSettingsType.Max(t => t.CommonSettingsTypeId).GetValueOrDefault();
+                long id = new[] { dbContext.CommonSettingsType.Max(t => t.CommonSettingsTypeId), dbContext.CommonSettingsType.Local.Max(t => t.CommonSettingsTypeId) }.Max().GetValueOrDefault();
                 return Convert.ToInt64(id + 1);
             }
             finally

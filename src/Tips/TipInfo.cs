@@ -233,6 +233,13 @@ namespace WelveNix.DBModel.Tips
 		/// </summary>
 		protected static TipInfo _SearchOne(TipInfoSC sc,WelveNixDB dbContext=null)
 		{
+			if (dbContext == null)
+			{
+				using (WelveNixDB tempContext = new WelveNixDB())
+				{
+					return _SearchAll(sc, tempContext).FirstOrDefault();
+				}
+			}
 			return _SearchAll(sc,dbContext).FirstOrDefault();
 		}
 		
