@@ -64,14 +64,14 @@ namespace WelveNix.DBModel.Tests
             long? repairId;
             using (WelveNixDB db = new WelveNixDB())
             {
-                new CityInfo { CityName = "No context" }.CreateAndFlush(db);
+                new EmployeeInfo { LoginName = "no-context" }.CreateAndFlush(db);
                 RepairInfo repair = new RepairInfo { RepairTitle = "No context repair" };
                 repair.CreateAndFlush(db);
                 repairId = repair.RepairInfoId;
                 new RepairPic { RepairInfoId = repairId, ImgUrl = "a.png" }.CreateAndFlush(db);
             }
 
-            Assert.Equal("No context", CityInfo.SearchOne(new CityInfoSC { CityName = "No context" }, null).CityName);
+            Assert.Equal("no-context", EmployeeInfo.SearchOne(new EmployeeInfoSC { LoginName = "no-context" }, null).LoginName);
             Assert.Equal("a.png", RepairPic.SearchAll(new RepairPicSC { RepairInfoIdArr = new[] { repairId } }, null).Single().ImgUrl);
         }
 
