@@ -264,14 +264,14 @@ namespace WelveNix.DBModel.Employee
         {
             // A context opened here is disposed in finally; a passed-in context is left open for
             // its owner.
-            bool isNewData = false;
+            bool isNewContext = false;
             if (sc == null)
             {
                 sc = new ConsumerRoleSC();
             }
             if (dbContext == null)
             {
-                isNewData = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -284,7 +284,7 @@ namespace WelveNix.DBModel.Employee
             }
             finally
             {
-                if (isNewData)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -341,10 +341,10 @@ namespace WelveNix.DBModel.Employee
         /// </summary>
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
-            bool isNewData = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewData = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -354,7 +354,7 @@ namespace WelveNix.DBModel.Employee
             }
             finally
             {
-                if (isNewData)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -367,12 +367,12 @@ namespace WelveNix.DBModel.Employee
             long? ConsumerRoleId = DBTypeHelper.GetInt64(key);
             if (ConsumerRoleId != null)
             {
-                ConsumerRole db = TryFind(ConsumerRoleId, dbContext);
+                ConsumerRole item = TryFind(ConsumerRoleId, dbContext);
                 // A missing row is skipped without an error.
-                if (db != null)
+                if (item != null)
                 {
                     // isCheck is false, so without cascadeDelete no child check is made.
-                    db.LogicDelete(false, cascadeDelete, dbContext);
+                    item.LogicDelete(false, cascadeDelete, dbContext);
                 }
             }
         }
@@ -382,17 +382,17 @@ namespace WelveNix.DBModel.Employee
         {
             // A context opened here is disposed before returning, so the entity it returns is no
             // longer tracked by any context.
-            bool isNewData = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewData = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
-            IQueryable<ConsumerRole> qy = ConsumerRole.GetInclude(dbContext.ConsumerRole);
+            IQueryable<ConsumerRole> query = ConsumerRole.GetInclude(dbContext.ConsumerRole);
             // A null key matches no row, so the result is null.
-            ConsumerRole data = qy.FirstOrDefault(t => t.ConsumerRoleId == key);
-            if (isNewData)
+            ConsumerRole data = query.FirstOrDefault(t => t.ConsumerRoleId == key);
+            if (isNewContext)
             {
                 dbContext.Dispose();
             }

@@ -230,7 +230,7 @@ namespace WelveNix.DBModel.Employee
             {
                 // This keeps only addresses whose employee belongs to one of the given
                 // organizations. An empty or null array adds no condition.
-                expConvention = expConvention.And(bb => sc.OrganizeIdArr.Contains(bb.MPEmployeeInfoId.MPOrganizeId.OrganizeId));
+                expConvention = expConvention.And(t => sc.OrganizeIdArr.Contains(t.MPEmployeeInfoId.MPOrganizeId.OrganizeId));
             }
             return expConvention;
         }

@@ -288,7 +288,7 @@ namespace WelveNix.DBModel.Employee
         protected static Expression<Func<EmployeeLog, bool>> _GetCriterion(EmployeeLogSC sc)
         {
             //默认检索条件
-            Expression<Func<EmployeeLog, bool>> defaultWhere = PredicateExtensions.True<EmployeeLog>();
+            Expression<Func<EmployeeLog, bool>> criterion = PredicateExtensions.True<EmployeeLog>();
 
             //条件一：员工信息
             if (!string.IsNullOrEmpty(sc.MPEmployeeInfoIdLoginNameLike))
@@ -301,7 +301,7 @@ namespace WelveNix.DBModel.Employee
                 Int64?[] tempArr = sc.MPEmployeeInfoIdLoginNameLike.GetArr<Int64?>();
                 TempQuery = TempQuery.Or(t => tempArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
                 TempQuery = TempQuery.Or(t => t.MPEmployeeInfoId.LoginName.Contains(sc.MPEmployeeInfoIdLoginNameLike));
-                defaultWhere = defaultWhere.And(TempQuery);
+                criterion = criterion.And(TempQuery);
             }
             //条件二：职能操作
             if (!string.IsNullOrEmpty(sc.MPOperateIdOperateNameLike))
@@ -312,40 +312,40 @@ namespace WelveNix.DBModel.Employee
                 Int64?[] tempArr = sc.MPOperateIdOperateNameLike.GetArr<Int64?>();
                 TempQuery = TempQuery.Or(t => tempArr.Contains(t.MPOperateId.OperateId));
                 TempQuery = TempQuery.Or(t => t.MPOperateId.OperateName.Contains(sc.MPOperateIdOperateNameLike));
-                defaultWhere = defaultWhere.And(TempQuery);
+                criterion = criterion.And(TempQuery);
             }
             //条件三：所属模块
             if (sc.MainModuleIdArr != null)
             {
                 // The Main filters test fields of the linked operation, not of the log row; a null
                 // array adds no filter, while an empty array matches no row.
-                defaultWhere = defaultWhere.And(t => sc.MainModuleIdArr.Contains(t.MPOperateId.ModuleId));
+                criterion = criterion.And(t => sc.MainModuleIdArr.Contains(t.MPOperateId.ModuleId));
             }
             //条件四：是否日志记录
             if (sc.MainIsNeedLogArr != null)
             {
-                defaultWhere = defaultWhere.And(t => sc.MainIsNeedLogArr.Contains(t.MPOperateId.IsNeedLog));
+                criterion = criterion.And(t => sc.MainIsNeedLogArr.Contains(t.MPOperateId.IsNeedLog));
             }
             //条件五：是否需要登录状态
             if (sc.MainIsNeedLoginArr != null)
             {
-                defaultWhere = defaultWhere.And(t => sc.MainIsNeedLoginArr.Contains(t.MPOperateId.IsNeedLogin));
+                criterion = criterion.And(t => sc.MainIsNeedLoginArr.Contains(t.MPOperateId.IsNeedLogin));
             }
             //条件六：添加时间
             if (sc.MainAddTimeArr != null)
             {
-                defaultWhere = defaultWhere.And(t => sc.MainAddTimeArr.Contains(t.MPOperateId.AddTime));
+                criterion = criterion.And(t => sc.MainAddTimeArr.Contains(t.MPOperateId.AddTime));
             }
             //条件七：登录日志ID
             if (sc.LogIdArr != null)
             {
-                defaultWhere = defaultWhere.And(t => sc.LogIdArr.Contains(t.LogId));
+                criterion = criterion.And(t => sc.LogIdArr.Contains(t.LogId));
             }
             //条件八：操作时间 起始时间
             if (sc.AddTimeBegin != null)
             {
                 // The start bound is inclusive and keeps its time of day.
-                defaultWhere = defaultWhere.And(t => t.AddTime >= sc.AddTimeBegin);
+                criterion = criterion.And(t => t.AddTime >= sc.AddTimeBegin);
             }
             //条件九：操作时间 终止时间
             if (sc.AddTimeEnd != null)
@@ -353,21 +353,21 @@ namespace WelveNix.DBModel.Employee
                 // The end bound covers the whole end day: an end of day D at 14:30 becomes D+1 at
                 // 00:00, and rows strictly before that match.
                 DateTime TempDate = sc.AddTimeEnd.Value.AddDays(1).Date;
-                defaultWhere = defaultWhere.And(t => t.AddTime < TempDate);
+                criterion = criterion.And(t => t.AddTime < TempDate);
             }
             //条件十：员工信息
             if (sc.EmployeeInfoIdArr != null)
             {
-                defaultWhere = defaultWhere.And(t => sc.EmployeeInfoIdArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
+                criterion = criterion.And(t => sc.EmployeeInfoIdArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
             }
             //条件十一：职能操作
             if (sc.OperateIdArr != null)
             {
-                defaultWhere = defaultWhere.And(t => sc.OperateIdArr.Contains(t.MPOperateId.OperateId));
+                criterion = criterion.And(t => sc.OperateIdArr.Contains(t.MPOperateId.OperateId));
             }
             // Every filter is joined with And, so with no criteria set the result is the plain
             // True predicate and all rows match.
-            return defaultWhere;
+            return criterion;
 
         }
 
@@ -387,10 +387,10 @@ namespace WelveNix.DBModel.Employee
                 sc = new EmployeeLogSC();
             }
             //获取检索条件
-            Expression<Func<EmployeeLog, bool>> defaultWhere = GetCriterion(sc);
+            Expression<Func<EmployeeLog, bool>> criterion = GetCriterion(sc);
             //获得单表的结果集
             IQueryable<EmployeeLog> list = GetInclude(dbContext.EmployeeLog);
-            list = list.Where(defaultWhere);
+            list = list.Where(criterion);
             // Ordering must come before Skip and Take so that pages are stable and follow the
             // requested order.
             list = GetOrder(list, sc);
@@ -466,26 +466,26 @@ namespace WelveNix.DBModel.Employee
         {
             // Tracks whether the context was created here, so that only a context this method owns
             // is disposed.
-            bool isNewContent = false;
+            bool isNewContext = false;
             if (sc == null)
             {
                 sc = new EmployeeLogSC();
             }
             if (dbContext == null)
             {
-                isNewContent = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
             try
             {
                 	//获取检索条件
-                Expression<Func<EmployeeLog, bool>> defaultWhere = GetCriterion(sc);
+                Expression<Func<EmployeeLog, bool>> criterion = GetCriterion(sc);
 
                 // The count runs on the bare table with the same criteria but no includes,
                 // ordering or paging, so it gives the total number of matches across all pages.
-                Int32 list = dbContext.EmployeeLog.Count(defaultWhere);
-			    return list;
+                Int32 count = dbContext.EmployeeLog.Count(criterion);
+			    return count;
                 
 
             }
@@ -493,7 +493,7 @@ namespace WelveNix.DBModel.Employee
             {
                 // A context passed in by the caller stays open; only one created above is
                 // disposed, even when the count throws.
-                if (isNewContent)
+                if (isNewContext)
                     dbContext.Dispose();
             }
         }
@@ -508,16 +508,16 @@ namespace WelveNix.DBModel.Employee
         {
             // Same ownership rule as the count: a context created here is disposed before
             // returning, and a caller's context is left open.
-            bool isNewContent = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewContent = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             var list = GetInclude(dbContext.EmployeeLog);
             // The entry is loaded with the same related objects as the search results.
             EmployeeLog result = list.FirstOrDefault(t => t.LogId == key);
-            if (isNewContent)
+            if (isNewContext)
                 dbContext.Dispose();
             return result;
         }
@@ -620,22 +620,22 @@ namespace WelveNix.DBModel.Employee
         /// <returns>Int64型主键值。</returns>
         protected static Int64? _NewId(WelveNixDB dbContext = null)
         {
-            bool isNewContent = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewContent = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             try
             {
                 // An empty table gives 0, so the first id is 1; otherwise it is the current
                 // maximum plus one, e.g. 41 gives 42.
-                Int64? oldId = dbContext.EmployeeLog.Max(t => t.LogId) ?? 0;
-                return Convert.ToInt64((oldId + 1));
+                Int64? maxId = dbContext.EmployeeLog.Max(t => t.LogId) ?? 0;
+                return Convert.ToInt64((maxId + 1));
             }
             finally
             {
-                if (isNewContent)
+                if (isNewContext)
                     dbContext.Dispose();
             }
         }
@@ -652,13 +652,13 @@ namespace WelveNix.DBModel.Employee
             Int64? id = key.GetInt64();
             if (id != null)
             {
-                EmployeeLog timeout = TryFind(id, dbContext);
+                EmployeeLog item = TryFind(id, dbContext);
                 // A key with no matching entry is ignored in the same way.
-                if (timeout != null)
+                if (item != null)
                 {
                     // Uses false for isCheck, so whether children are checked depends only on
                     // cascadeDelete being false and the check being requested.
-                    timeout.LogicDelete(false, cascadeDelete, dbContext);
+                    item.LogicDelete(false, cascadeDelete, dbContext);
                 }
             }
         }

@@ -292,8 +292,7 @@ namespace WelveNix.DBModel.Employee
 			{
 			    // AddTimeEnd covers its whole day. An end of the 5th becomes "before the 6th at
 			    // 00:00", so times late on the 5th still match.
-			    DateTime dt = sc.AddTimeEnd.Value.AddDays(1).Date;
-                DateTime TempDate = dt;
+                DateTime TempDate = sc.AddTimeEnd.Value.AddDays(1).Date;
                 result = result.And(t => t.AddTime < TempDate);
             }
 			if (!string.IsNullOrEmpty(sc.EnumName))
@@ -399,9 +398,9 @@ namespace WelveNix.DBModel.Employee
 				whereExpression0 = whereExpression0.And(t => t.MPRoleId.EmployeeRoleId == this.EmployeeRoleId);
 				BaseDB<PermissionRel_Role_Operate, WelveNixDBModel.WelveNixDB>.LogicDeleteAll<EmployeeRole>(this, whereExpression0, dbContext);
 
-				Expression<Func<EmployeeInfo, bool>> whereExpressio1n = PredicateExtensions.True<EmployeeInfo>();
-                whereExpressio1n = whereExpressio1n.And(t => t.MPEmployeeRoleId.EmployeeRoleId == this.EmployeeRoleId);
-                BaseDB<EmployeeInfo, WelveNixDBModel.WelveNixDB>.LogicDeleteAll<EmployeeRole>(this, whereExpressio1n, dbContext);
+				Expression<Func<EmployeeInfo, bool>> whereExpression1 = PredicateExtensions.True<EmployeeInfo>();
+                whereExpression1 = whereExpression1.And(t => t.MPEmployeeRoleId.EmployeeRoleId == this.EmployeeRoleId);
+                BaseDB<EmployeeInfo, WelveNixDBModel.WelveNixDB>.LogicDeleteAll<EmployeeRole>(this, whereExpression1, dbContext);
 			}
 			else if (isCheck)
 			{
@@ -415,19 +414,19 @@ namespace WelveNix.DBModel.Employee
 
 		protected void _IsHaveSub(WelveNixDBModel.WelveNixDB dbContext)
 		{
-            var Exsit0 = new PermissionRel_Role_OperateSC()
+            var roleOperateSC = new PermissionRel_Role_OperateSC()
 			{
 				RoleIdArr = new long?[] { EmployeeRoleId }
 			};
-			int Exsit0Count = PermissionRel_Role_Operate.CountAll(Exsit0, dbContext);
-			if (Exsit0Count > 0) throw new ExistSubElementsException("该管理角色下存在具体内容,不能删除");
+			int roleOperateCount = PermissionRel_Role_Operate.CountAll(roleOperateSC, dbContext);
+			if (roleOperateCount > 0) throw new ExistSubElementsException("该管理角色下存在具体内容,不能删除");
 
-            var Exsit1 = new EmployeeInfoSC()
+            var employeeInfoSC = new EmployeeInfoSC()
             {
                 EmployeeRoleIdArr = new long?[] { EmployeeRoleId }
             };
-            int Exsit1Count = EmployeeInfo.CountAll(Exsit1, dbContext);
-            if (Exsit1Count > 0) throw new ExistSubElementsException("该管理角色下存在具体内容,不能删除");
+            int employeeInfoCount = EmployeeInfo.CountAll(employeeInfoSC, dbContext);
+            if (employeeInfoCount > 0) throw new ExistSubElementsException("该管理角色下存在具体内容,不能删除");
 		}
 		protected static long? _NewId(WelveNixDBModel.WelveNixDB dbContext = null)
 		{

@@ -36,8 +36,8 @@ namespace WelveNix.DBModel.Employee
 			internal Expression<Func<EmployeeRole,bool>> DefaultWhere;
 		public EmployeeRoleDesignerSC() : base()
 		{
-		  ParameterExpression parame = Expression.Parameter(typeof(EmployeeRole), "t");
-          DefaultWhere = Expression.Lambda<Func<EmployeeRole,bool>>(Expression.Equal(Expression.Property(parame, typeof(EmployeeRole).GetMethod("get_DeleteTime")), Expression.Constant((System.Nullable<System.DateTime>)null, typeof(System.Nullable<System.DateTime>)), false, (System.Reflection.MethodInfo)typeof(DateTime).GetMethod("op_Equality")), new ParameterExpression[] { parame });
+		  ParameterExpression parameter = Expression.Parameter(typeof(EmployeeRole), "t");
+          DefaultWhere = Expression.Lambda<Func<EmployeeRole,bool>>(Expression.Equal(Expression.Property(parameter, typeof(EmployeeRole).GetMethod("get_DeleteTime")), Expression.Constant(null, typeof(System.Nullable<System.DateTime>)), false, typeof(DateTime).GetMethod("op_Equality")), new ParameterExpression[] { parameter });
 
 		}
 	}

@@ -342,12 +342,12 @@ namespace WelveNix.DBModel.Employee
 		protected void _IsHaveSub(WelveNixDBModel.WelveNixDB dbContext)
 		{
 
-			var Exsit0 = new EmployeeInfoSC()
+			var employeeInfoSC = new EmployeeInfoSC()
 			{
 				EmployeeStateIdArr = new long?[] { EmployeeStateId }
 			};
-			int Exsit0Count = EmployeeInfo.CountAll(Exsit0, dbContext);
-			if (Exsit0Count > 0) throw new ExistSubElementsException("该员工状态下存在具体内容,不能删除");
+			int employeeInfoCount = EmployeeInfo.CountAll(employeeInfoSC, dbContext);
+			if (employeeInfoCount > 0) throw new ExistSubElementsException("该员工状态下存在具体内容,不能删除");
 		}
 		protected static long? _NewId(WelveNixDBModel.WelveNixDB dbContext = null)
 		{

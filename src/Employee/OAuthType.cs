@@ -262,14 +262,14 @@ namespace WelveNix.DBModel.Employee
         {
             // A context opened here is disposed in finally; a passed-in context is left open for
             // its owner.
-            bool isNewData = false;
+            bool isNewContext = false;
             if (sc == null)
             {
                 sc = new OAuthTypeSC();
             }
             if (dbContext == null)
             {
-                isNewData = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -282,7 +282,7 @@ namespace WelveNix.DBModel.Employee
             }
             finally
             {
-                if (isNewData)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -336,10 +336,10 @@ namespace WelveNix.DBModel.Employee
         /// </summary>
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
-            bool isNewData = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewData = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -349,7 +349,7 @@ namespace WelveNix.DBModel.Employee
             }
             finally
             {
-                if (isNewData)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -362,11 +362,11 @@ namespace WelveNix.DBModel.Employee
             long? OAuthTypeId = DBTypeHelper.GetInt64(key);
             if (OAuthTypeId != null)
             {
-                OAuthType db = TryFind(OAuthTypeId, dbContext);
-                if (db != null)
+                OAuthType item = TryFind(OAuthTypeId, dbContext);
+                if (item != null)
                 {
                     // isCheck is false, so without cascadeDelete no child check is made.
-                    db.LogicDelete(false, cascadeDelete, dbContext);
+                    item.LogicDelete(false, cascadeDelete, dbContext);
                 }
             }
         }
@@ -376,16 +376,16 @@ namespace WelveNix.DBModel.Employee
         {
             // A context opened here is disposed before returning, so the entity it returns is no
             // longer tracked by any context.
-            bool isNewData = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewData = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
-            IQueryable<OAuthType> qy = OAuthType.GetInclude(dbContext.OAuthType);
-            OAuthType data = qy.FirstOrDefault(t => t.OAuthTypeId == key);
-            if (isNewData)
+            IQueryable<OAuthType> query = OAuthType.GetInclude(dbContext.OAuthType);
+            OAuthType data = query.FirstOrDefault(t => t.OAuthTypeId == key);
+            if (isNewContext)
             {
                 dbContext.Dispose();
             }

@@ -325,14 +325,14 @@ namespace WelveNix.DBModel.Employee
 		/// </summary>
 		protected static int _CountAll(PermissionModuleSC sc, WelveNixDB dbContext = null)
 		{
-			bool offContext = false;
+			bool isNewContext = false;
 			if (sc == null)
             {
                 sc = new PermissionModuleSC();
             }
 			if (dbContext == null)
             {
-                offContext = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 			try
@@ -343,7 +343,7 @@ namespace WelveNix.DBModel.Employee
 			}
             finally
             {
-                if (offContext)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -380,16 +380,16 @@ namespace WelveNix.DBModel.Employee
 		/// </summary>
 		protected void _IsHaveSub(WelveNixDB dbContext)
 		{
-			var tempPermissionOperateSC2801 = new PermissionOperateSC();
-			tempPermissionOperateSC2801.ModuleIdArr = new long?[]{this.ModuleId};
-			var countPermissionOperateSC2801 = PermissionOperate.CountAll(tempPermissionOperateSC2801, dbContext);
-			if (countPermissionOperateSC2801 > 0)
+			var tempPermissionOperateSC = new PermissionOperateSC();
+			tempPermissionOperateSC.ModuleIdArr = new long?[]{this.ModuleId};
+			var countPermissionOperate = PermissionOperate.CountAll(tempPermissionOperateSC, dbContext);
+			if (countPermissionOperate > 0)
 			{
 			throw new LansumCommon.ExistSubElementsException("该模块下存在具体内容,不能删除");
-			}			var tempTipInfoSC2801 = new WelveNix.DBModel.Tips.TipInfoSC();
-			tempTipInfoSC2801.ModuleIdArr = new long?[]{this.ModuleId};
-			var countTipInfoSC2801 = WelveNix.DBModel.Tips.TipInfo.CountAll(tempTipInfoSC2801, dbContext);
-			if (countTipInfoSC2801 > 0)
+			}			var tempTipInfoSC = new WelveNix.DBModel.Tips.TipInfoSC();
+			tempTipInfoSC.ModuleIdArr = new long?[]{this.ModuleId};
+			var countTipInfo = WelveNix.DBModel.Tips.TipInfo.CountAll(tempTipInfoSC, dbContext);
+			if (countTipInfo > 0)
 			{
 			throw new LansumCommon.ExistSubElementsException("该模块下存在具体内容,不能删除");
 			}			}
@@ -400,21 +400,21 @@ namespace WelveNix.DBModel.Employee
 		/// </summary>
 		protected static long? _NewId(WelveNixDB dbContext = null)
 		{
-			bool offContext = false;
+			bool isNewContext = false;
 			if (dbContext == null)
 			{
-				offContext = true;
+				isNewContext = true;
 				dbContext = new WelveNixDB();
 			}
 			
 			try
 			{
-				var newId = new[] { dbContext.PermissionModule.Max(t => t.ModuleId), dbContext.PermissionModule.Local.Max(t => t.ModuleId) }.Max()??0;
-				return Convert.ToInt64(newId + 1);
+				var maxId = new[] { dbContext.PermissionModule.Max(t => t.ModuleId), dbContext.PermissionModule.Local.Max(t => t.ModuleId) }.Max()??0;
+				return Convert.ToInt64(maxId + 1);
 			}
 			finally
 			{
-				if (offContext)
+				if (isNewContext)
 				{
 					dbContext.Dispose();
 				}
@@ -440,16 +440,16 @@ namespace WelveNix.DBModel.Employee
 
 		protected static PermissionModule _TryFind(long? key, WelveNixDB dbContext = null)
 		{
-			bool offContext = false;
+			bool isNewContext = false;
 			if (dbContext == null)
             {
-                offContext = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 			var list = GetInclude(dbContext.PermissionModule);
 			// TryFind does not filter on DeleteTime, so it also returns soft-deleted modules.
 			var model = list.FirstOrDefault(t => t.ModuleId == key);
-			if (offContext)
+			if (isNewContext)
             {
                 dbContext.Dispose();
             }

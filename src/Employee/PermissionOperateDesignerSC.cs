@@ -83,10 +83,10 @@ namespace WelveNix.DBModel.Employee
       internal Expression<Func<PermissionOperate, bool>> DefaultWhere;
       public PermissionOperateDesignerSC()
       {
-         ParameterExpression parm = Expression.Parameter(typeof(PermissionOperate),"t");
+         ParameterExpression parameter = Expression.Parameter(typeof(PermissionOperate),"t");
          // Builds t => t.DeleteTime == null so each search object carries its own copy of the
          // not-deleted filter, which _GetCriterion always applies.
-         DefaultWhere = Expression.Lambda<Func<PermissionOperate, bool>>(Expression.Equal(Expression.Property(parm, typeof(PermissionOperate).GetMethod("get_DeleteTime")),Expression.Constant(default(global::System.Nullable<DateTime>), typeof(global::System.Nullable<DateTime>)),false,typeof(DateTime).GetMethod("op_Equality")), parm);
+         DefaultWhere = Expression.Lambda<Func<PermissionOperate, bool>>(Expression.Equal(Expression.Property(parameter, typeof(PermissionOperate).GetMethod("get_DeleteTime")),Expression.Constant(default(global::System.Nullable<DateTime>), typeof(global::System.Nullable<DateTime>)),false,typeof(DateTime).GetMethod("op_Equality")), parameter);
       }
    }
 }

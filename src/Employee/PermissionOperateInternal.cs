@@ -283,14 +283,14 @@ namespace WelveNix.DBModel.Employee
         {
             // Tracks whether this method created the context, so only a context it owns is
             // disposed.
-            bool b = false;
+            bool isNewContext = false;
             if (sc == null)
             {
                 sc = new PermissionOperateSC();
             }
             if (dbContext == null)
             {
-                b = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             try
@@ -301,7 +301,7 @@ namespace WelveNix.DBModel.Employee
             }
             finally
             {
-                if (b) dbContext.Dispose();
+                if (isNewContext) dbContext.Dispose();
             }
         }
 
@@ -353,10 +353,10 @@ namespace WelveNix.DBModel.Employee
 
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
-            bool b = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                b = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             try
@@ -367,7 +367,7 @@ namespace WelveNix.DBModel.Employee
             }
             finally
             {
-                if (b) dbContext.Dispose();
+                if (isNewContext) dbContext.Dispose();
             }
         }
 
@@ -384,17 +384,17 @@ namespace WelveNix.DBModel.Employee
 
         protected static PermissionOperate _TryFind(long? key, WelveNixDB dbContext = null)
         {
-            bool b = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                b = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             IQueryable<PermissionOperate> list = GetInclude(dbContext.PermissionOperate);
             PermissionOperate item = list.FirstOrDefault(t => t.OperateId == key);
             // Disposes only a context created here; the returned entity is then detached, though
             // the module was loaded eagerly.
-            if (b) dbContext.Dispose();
+            if (isNewContext) dbContext.Dispose();
             return item;
         }
 

@@ -342,9 +342,9 @@ namespace WelveNix.DBModel.Employee
             {
                 // On an empty table Max gives null, which becomes 0, so the first id is 1.
                 // Example: highest id 41 gives 42.
-                var key = new[] { dbContext.SubAccountType.Max(t => t.SubAccountTypeId), dbContext.SubAccountType.Local.Max(t => t.SubAccountTypeId) }.Max().GetValueOrDefault();
+                var maxId = new[] { dbContext.SubAccountType.Max(t => t.SubAccountTypeId), dbContext.SubAccountType.Local.Max(t => t.SubAccountTypeId) }.Max().GetValueOrDefault();
 
-                return Convert.ToInt64(key + 1);
+                return Convert.ToInt64(maxId + 1);
             }
             finally
             {

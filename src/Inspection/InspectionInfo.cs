@@ -227,56 +227,56 @@ namespace WelveNix.DBModel.Inspection
              // the other filters.
              if(!string.IsNullOrEmpty(sc.MPInspectionTypeIdInspectionTypeNameLike))
             {
-            var Or4 = PredicateExtensions.False<InspectionInfo>();
+            var orInspectionType = PredicateExtensions.False<InspectionInfo>();
             var tempArr = TypeHelper.GetArr<Int64?>(sc.MPInspectionTypeIdInspectionTypeNameLike);
-            Or4 = Or4.Or(t =>  tempArr.Contains(t.MPInspectionTypeId.InspectionTypeId));
-             Or4 = Or4.Or(t=>t.MPInspectionTypeId.InspectionTypeName.Contains(sc.MPInspectionTypeIdInspectionTypeNameLike));
-            predicate = predicate.And(Or4);
+            orInspectionType = orInspectionType.Or(t =>  tempArr.Contains(t.MPInspectionTypeId.InspectionTypeId));
+             orInspectionType = orInspectionType.Or(t=>t.MPInspectionTypeId.InspectionTypeName.Contains(sc.MPInspectionTypeIdInspectionTypeNameLike));
+            predicate = predicate.And(orInspectionType);
             }
              // Same pattern as above: the text matches an organisation id in the parsed list or a
              // part of the organisation name.
              if(!string.IsNullOrEmpty(sc.MPOrganizeIdOrganizeNameLike))
             {
-            var Or7 = PredicateExtensions.False<InspectionInfo>();
+            var orOrganize = PredicateExtensions.False<InspectionInfo>();
             var tempArr = TypeHelper.GetArr<Int64?>(sc.MPOrganizeIdOrganizeNameLike);
-            Or7 = Or7.Or(t =>  tempArr.Contains(t.MPOrganizeId.OrganizeId));
-             Or7 = Or7.Or(t=>t.MPOrganizeId.OrganizeName.Contains(sc.MPOrganizeIdOrganizeNameLike));
-            predicate = predicate.And(Or7);
+            orOrganize = orOrganize.Or(t =>  tempArr.Contains(t.MPOrganizeId.OrganizeId));
+             orOrganize = orOrganize.Or(t=>t.MPOrganizeId.OrganizeName.Contains(sc.MPOrganizeIdOrganizeNameLike));
+            predicate = predicate.And(orOrganize);
             }
              // Same pattern: the text matches an interval id in the parsed list or a part of the
              // interval name.
              if(!string.IsNullOrEmpty(sc.MPInspectionIntervalIdInspectionIntervalNameLike))
             {
-            var Or8 = PredicateExtensions.False<InspectionInfo>();
+            var orInspectionInterval = PredicateExtensions.False<InspectionInfo>();
             var tempArr = TypeHelper.GetArr<Int64?>(sc.MPInspectionIntervalIdInspectionIntervalNameLike);
-            Or8 = Or8.Or(t =>  tempArr.Contains(t.MPInspectionIntervalId.InspectionIntervalId));
-             Or8 = Or8.Or(t=>t.MPInspectionIntervalId.InspectionIntervalName.Contains(sc.MPInspectionIntervalIdInspectionIntervalNameLike));
-            predicate = predicate.And(Or8);
+            orInspectionInterval = orInspectionInterval.Or(t =>  tempArr.Contains(t.MPInspectionIntervalId.InspectionIntervalId));
+             orInspectionInterval = orInspectionInterval.Or(t=>t.MPInspectionIntervalId.InspectionIntervalName.Contains(sc.MPInspectionIntervalIdInspectionIntervalNameLike));
+            predicate = predicate.And(orInspectionInterval);
             }
              // Same pattern: the text matches an employee id in the parsed list or a part of the
              // login name.
              if(!string.IsNullOrEmpty(sc.MPEmployeeInfoIdLoginNameLike))
             {
-            var Or9 = PredicateExtensions.False<InspectionInfo>();
+            var orEmployeeInfo = PredicateExtensions.False<InspectionInfo>();
             var tempArr = TypeHelper.GetArr<Int64?>(sc.MPEmployeeInfoIdLoginNameLike);
-            Or9 = Or9.Or(t =>  tempArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
-             Or9 = Or9.Or(t=>t.MPEmployeeInfoId.LoginName.Contains(sc.MPEmployeeInfoIdLoginNameLike));
-            predicate = predicate.And(Or9);
+            orEmployeeInfo = orEmployeeInfo.Or(t =>  tempArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
+             orEmployeeInfo = orEmployeeInfo.Or(t=>t.MPEmployeeInfoId.LoginName.Contains(sc.MPEmployeeInfoIdLoginNameLike));
+            predicate = predicate.And(orEmployeeInfo);
             }
             // The explicit id list and the name substring are ORed. A row found by either one
             // passes this group.
             if(!string.IsNullOrEmpty(sc.InspectionNameLike) || ( sc.InspectionInfoIdArr !=null && sc.InspectionInfoIdArr .Length >0))
             {
-            var Or10 = PredicateExtensions.False<InspectionInfo>();
+            var orInspectionName = PredicateExtensions.False<InspectionInfo>();
              if( sc.InspectionInfoIdArr !=null && sc.InspectionInfoIdArr .Length >0)
              {
-            Or10 = Or10.Or(t =>  sc.InspectionInfoIdArr.Contains(t.InspectionInfoId));
+            orInspectionName = orInspectionName.Or(t =>  sc.InspectionInfoIdArr.Contains(t.InspectionInfoId));
              }
              if(!string.IsNullOrEmpty(sc.InspectionNameLike))
              {
-             Or10 = Or10.Or(t=>t.InspectionName.Contains(sc.InspectionNameLike));
+             orInspectionName = orInspectionName.Or(t=>t.InspectionName.Contains(sc.InspectionNameLike));
              }
-            predicate = predicate.And(Or10);
+            predicate = predicate.And(orInspectionName);
             }
             // This is always applied. With the default from the search class, it hides rows whose
             // DeleteTime is set, so soft-deleted rows never show up in search or count results.
@@ -456,10 +456,10 @@ namespace WelveNix.DBModel.Inspection
 
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
-            var isFree = false;
+            var isNew = false;
             if (dbContext == null)
             {
-                isFree = true;
+                isNew = true;
                 dbContext = new WelveNixDB();
             }
             try
@@ -468,7 +468,7 @@ namespace WelveNix.DBModel.Inspection
             }
             finally
             {
-                if (isFree) { dbContext.Dispose(); }
+                if (isNew) { dbContext.Dispose(); }
             }
         }
 

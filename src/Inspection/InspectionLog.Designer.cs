@@ -324,8 +324,8 @@ namespace WelveNix.DBModel.Inspection
 			try
 			{
 				var criterion = GetCriterion(sc);
-				var list = dbContext.InspectionLog.Count(criterion);
-				return list;
+				var count = dbContext.InspectionLog.Count(criterion);
+				return count;
 			}
 			finally
 			{

@@ -268,8 +268,8 @@ namespace WelveNix.DBModel.Inspection
 			try
 			{
 				var criterion = GetCriterion(sc);
-				var list = dbContext.InspectionType.Count(criterion);
-				return list;
+				var count = dbContext.InspectionType.Count(criterion);
+				return count;
 			}
 			finally
 			{

@@ -40,8 +40,8 @@ namespace WelveNix.DBModel.Msg
         }
 		protected static System.Linq.Expressions.Expression<Func<MsgType,Boolean>> GetCriterion(MsgTypeSC sc)
         {
-            var list = _GetCriterion(sc);
-            return list;
+            var criterion = _GetCriterion(sc);
+            return criterion;
         }
         protected static IQueryable<MsgType> GetOrder(IQueryable<MsgType> list, MsgTypeSC sc)
         {

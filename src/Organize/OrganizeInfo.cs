@@ -730,15 +730,15 @@ namespace WelveNix.DBModel.Organize
     {
       #region DefaultWhere
 
-      ParameterExpression parameter_data_left_t_DeleteTime = System.Linq.Expressions.Expression.Parameter(typeof(OrganizeInfo), "t");
+      ParameterExpression parameter = System.Linq.Expressions.Expression.Parameter(typeof(OrganizeInfo), "t");
       // Builds t => t.DeleteTime == null by hand so the filter is ready before any caller sets
       // criteria; being internal, it can only be replaced from inside this assembly.
       DefaultWhere = System.Linq.Expressions.Expression.Lambda<Func<OrganizeInfo, bool>>(
         System.Linq.Expressions.Expression.Equal(
           System.Linq.Expressions.Expression.Property(
-            parameter_data_left_t_DeleteTime, typeof(OrganizeInfo).GetMethod("get_DeleteTime")),
+            parameter, typeof(OrganizeInfo).GetMethod("get_DeleteTime")),
           System.Linq.Expressions.Expression.Constant(null, typeof(DateTime?))),
-        parameter_data_left_t_DeleteTime);
+        parameter);
 
       #endregion
     }

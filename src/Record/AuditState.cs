@@ -274,14 +274,14 @@ namespace WelveNix.DBModel.Record
         #region CountAll Method
         protected static int _CountAll(AuditStateSC sc, WelveNixDB dbContext = null )
         {
-            bool isNewContent = false;
+            bool isNewContext = false;
             if (sc == null)
             {
                 sc = new AuditStateSC();
             }
             if (dbContext == null)
             {
-                isNewContent = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -297,7 +297,7 @@ namespace WelveNix.DBModel.Record
             }
             finally
             {
-                if (isNewContent)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -370,10 +370,10 @@ namespace WelveNix.DBModel.Record
         #region NewId Method
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
-            bool isNewContent = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewContent = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
         
@@ -392,7 +392,7 @@ namespace WelveNix.DBModel.Record
             }
             finally
             {
-                if (isNewContent)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -421,17 +421,17 @@ namespace WelveNix.DBModel.Record
         #region TryFind Method
         protected static AuditState _TryFind(long? key, WelveNixDB dbContext = null)
         {
-            bool isNewContent = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewContent = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             IQueryable<AuditState> list = GetInclude(dbContext.AuditState);
             // When this method creates its own context, it disposes it before returning, so the
             // state comes back detached.
             AuditState obj = list.FirstOrDefault(t => t.AuditStateId == key);
-            if (isNewContent)
+            if (isNewContext)
             {
                 dbContext.Dispose();
             }

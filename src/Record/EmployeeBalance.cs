@@ -79,7 +79,7 @@ namespace WelveNix.DBModel.Record
             if (sc.MainOrganizeIdArr != null && sc.MainOrganizeIdArr.Length != 0)
             {
                 // 单可选组织ID
-                predicate=predicate.And(bb => sc.MainOrganizeIdArr.Contains(bb.MPEmployeeInfoId.MPOrganizeId.OrganizeId));
+                predicate=predicate.And(t => sc.MainOrganizeIdArr.Contains(t.MPEmployeeInfoId.MPOrganizeId.OrganizeId));
             }
             // These extra conditions are ANDed onto every generated filter, so they apply to
             // searches and counts alike.

@@ -336,7 +336,7 @@ namespace WelveNix.DBModel.Record
         #region CountAll Method
         protected static int _CountAll(Rel_Org_PointSC sc, WelveNixDB dbContext = null)
         {
-            bool isNewContent = false;
+            bool isNewContext = false;
             if (sc == null)
             {
                 sc = new Rel_Org_PointSC();
@@ -345,7 +345,7 @@ namespace WelveNix.DBModel.Record
             // owner.
             if (dbContext == null)
             {
-                isNewContent = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -361,7 +361,7 @@ namespace WelveNix.DBModel.Record
             }
             finally
             {
-                if (isNewContent)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -395,10 +395,10 @@ namespace WelveNix.DBModel.Record
         #region NewId Method
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
-            bool isNewContent = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewContent = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -418,7 +418,7 @@ namespace WelveNix.DBModel.Record
             }
             finally
             {
-                if (isNewContent)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -449,17 +449,17 @@ namespace WelveNix.DBModel.Record
         #region TryFind Method
         protected static Rel_Org_Point _TryFind(long? key, WelveNixDB dbContext = null)
         {
-            bool isNewContent = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isNewContent = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             IQueryable<Rel_Org_Point> list = GetInclude(dbContext.Rel_Org_Point);
             // The row returned by a context created here comes from an already-disposed context;
             // only its included stall is loaded.
             Rel_Org_Point obj = list.FirstOrDefault(t => t.RelId == key);
-            if (isNewContent)
+            if (isNewContext)
             {
                 dbContext.Dispose();
             }

@@ -420,8 +420,8 @@ namespace WelveNix.DBModel.Repair
                 Expression<Func<RepairLogPic, bool>> predicate = GetCriterion(sc);
                 // The count runs in the database, without includes, because no entities are
                 // loaded.
-                var list = dbContext.RepairLogPic.Count(predicate);
-                return list;
+                var count = dbContext.RepairLogPic.Count(predicate);
+                return count;
             }
             finally
             {

@@ -408,8 +408,8 @@ namespace WelveNix.DBModel.Repair
             try
             {
                 Expression<Func<RepairPic, bool>> predicate = GetCriterion(sc);
-                var list = dbContext.RepairPic.Count(predicate);
-                return list;
+                var count = dbContext.RepairPic.Count(predicate);
+                return count;
             }
             finally
             {

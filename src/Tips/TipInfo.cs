@@ -433,10 +433,10 @@ namespace WelveNix.DBModel.Tips
 		public virtual DateTime? AddTimeEnd{get;set;}
 		public TipInfoDesignerSC() : base()
 		{
-			var t1 = Expression.Parameter(typeof (TipInfo), "t");
+			var parameter = Expression.Parameter(typeof (TipInfo), "t");
 			// Builds t => t.DeleteTime == null, using the lifted DateTime equality operator so the
 			// nullable comparison can be translated to SQL.
-			DefaultWhere =Expression.Lambda<Func<TipInfo, bool>>(Expression.Equal(Expression.Property(t1, typeof (TipInfo).GetMethod("get_DeleteTime")), Expression.Constant(null, typeof (DateTime?)),false,typeof (DateTime).GetMethod("op_Equality", new[]{typeof (DateTime),typeof (DateTime)})),t1);
+			DefaultWhere =Expression.Lambda<Func<TipInfo, bool>>(Expression.Equal(Expression.Property(parameter, typeof (TipInfo).GetMethod("get_DeleteTime")), Expression.Constant(null, typeof (DateTime?)),false,typeof (DateTime).GetMethod("op_Equality", new[]{typeof (DateTime),typeof (DateTime)})),parameter);
 		
 		}
 	}
