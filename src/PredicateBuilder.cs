@@ -50,12 +50,12 @@ namespace WelveNix.DBModel
 
             ParameterExpression parameter = Expression.Parameter(type, "p");
             Expression propertyAccess = Expression.MakeMemberAccess(parameter, property);
-            LambdaExpression lamda = Expression.Lambda(propertyAccess, parameter);
+            LambdaExpression lambda = Expression.Lambda(propertyAccess, parameter);
             string orderName = ascending ? "OrderBy" : "OrderByDescending";
             // Builds Queryable.OrderBy or OrderByDescending with the property's real type, so
             // value-type keys sort without boxing and the provider can translate it.
             MethodCallExpression resultExp =Expression.Call(typeof(Queryable), orderName, new Type[] { type, property.PropertyType },
-                                                             source.Expression, Expression.Quote(lamda));
+                                                             source.Expression, Expression.Quote(lambda));
             return source.Provider.CreateQuery<T>(resultExp);
         }
     }

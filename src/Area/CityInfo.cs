@@ -320,9 +320,9 @@ namespace WelveNix.DBModel.Area
 
             // The predicate is built before ordering and paging so that Skip and Take apply to the
             // filtered rows.
-            Expression<Func<CityInfo, bool>> redicate = GetCriterion(sc);
+            Expression<Func<CityInfo, bool>> predicate = GetCriterion(sc);
             IQueryable<CityInfo> list = GetInclude(dbContext.CityInfo);
-            list = list.Where(redicate);
+            list = list.Where(predicate);
             list = GetOrder(list, sc);
 
             // Paging applies only when both values are set, and PageIndex starts at 1: size 10,
@@ -401,9 +401,9 @@ namespace WelveNix.DBModel.Area
             {
                 // The count uses only the filter, so DefaultWhere applies here too, with no
                 // paging.
-                Expression<Func<CityInfo, bool>> redicate = GetCriterion(sc);
+                Expression<Func<CityInfo, bool>> predicate = GetCriterion(sc);
 
-                int count = dbContext.CityInfo.Count(redicate);
+                int count = dbContext.CityInfo.Count(predicate);
 
                 return count;
             }

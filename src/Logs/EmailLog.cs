@@ -234,34 +234,34 @@ namespace WelveNix.DBModel.Logs
 			var ScWhere = PredicateExtensions.True<EmailLog>();
 			if(!String.IsNullOrEmpty(sc.MPEmailTypeIdEmailTypeNameLike))
 			{
-                var TempWhere1 = PredicateExtensions.False<EmailLog>();
+                var emailTypeWhere = PredicateExtensions.False<EmailLog>();
                 // The same text is also read as a list of ids, so one input box matches either a
                 // type id in that list or a type name containing the text; the two tests are OR-ed
                 // together.
                 var tempArr = LansumCommon.TypeHelper.GetArr<Nullable<Int64>>(sc.MPEmailTypeIdEmailTypeNameLike); 
-                TempWhere1 = TempWhere1.Or(t => tempArr.Contains(t.MPEmailTypeId.EmailTypeId));
-				TempWhere1 = TempWhere1.Or(t => t.MPEmailTypeId.EmailTypeName.Contains(sc.MPEmailTypeIdEmailTypeNameLike));
-				ScWhere = ScWhere.And(TempWhere1);
+                emailTypeWhere = emailTypeWhere.Or(t => tempArr.Contains(t.MPEmailTypeId.EmailTypeId));
+				emailTypeWhere = emailTypeWhere.Or(t => t.MPEmailTypeId.EmailTypeName.Contains(sc.MPEmailTypeIdEmailTypeNameLike));
+				ScWhere = ScWhere.And(emailTypeWhere);
 			}
 			// Id list, title text and return code text form one OR group: a row passes if it
 			// matches any of the supplied ones. The group as a whole is AND-ed with the other
 			// filters.
 			if(!String.IsNullOrEmpty(sc.TitleLike) || sc.EmailLogIdArr != null && sc.EmailLogIdArr.Length > 0 || !String.IsNullOrEmpty(sc.RetCodeLike))
 			{
-				Expression<Func<EmailLog, bool>> OrWhere1 = PredicateExtensions.False<EmailLog>();
+				Expression<Func<EmailLog, bool>> orWhere = PredicateExtensions.False<EmailLog>();
 				if(sc.EmailLogIdArr != null && sc.EmailLogIdArr.Length > 0)
 				{
-					OrWhere1 = OrWhere1.Or(t=>sc.EmailLogIdArr.Contains(t.EmailLogId));
+					orWhere = orWhere.Or(t=>sc.EmailLogIdArr.Contains(t.EmailLogId));
 				}
 				if(!String.IsNullOrEmpty(sc.TitleLike))
 				{
-					OrWhere1 = OrWhere1.Or<EmailLog>(t => t.Title.Contains(sc.TitleLike));
+					orWhere = orWhere.Or<EmailLog>(t => t.Title.Contains(sc.TitleLike));
 				}
 				if(!String.IsNullOrEmpty(sc.RetCodeLike))
 				{
-					OrWhere1 = OrWhere1.Or<EmailLog>(t => t.RetCode.Contains(sc.RetCodeLike));
+					orWhere = orWhere.Or<EmailLog>(t => t.RetCode.Contains(sc.RetCodeLike));
 				}
-				ScWhere = ScWhere.And(OrWhere1);
+				ScWhere = ScWhere.And(orWhere);
 			}
 			// An empty, non-null array still adds the filter and so matches no rows; only null
 			// skips it.
@@ -318,17 +318,17 @@ namespace WelveNix.DBModel.Logs
 				sc = new EmailLogSC();
 			}
 			var wherelambda = GetCriterion(sc);
-			var iqlist = GetInclude(dbContext.EmailLog);
-			iqlist = iqlist.Where(wherelambda);
+			var list = GetInclude(dbContext.EmailLog);
+			list = list.Where(wherelambda);
 			//设置排序
-			iqlist = GetOrder(iqlist, sc);
+			list = GetOrder(list, sc);
 			// PageIndex is 1-based. For example, index 3 with size 20 skips 40 rows and takes 20.
 			// An index of 0 gives a negative skip.
 			if(sc.PageSize != null && sc.PageIndex != null)
 			{
-				iqlist = iqlist.Skip((sc.PageIndex.Value - 1) * sc.PageSize.Value).Take(sc.PageSize.Value);
+				list = list.Skip((sc.PageIndex.Value - 1) * sc.PageSize.Value).Take(sc.PageSize.Value);
 			}
-			return iqlist;
+			return list;
 		}
 
 		protected static IQueryable<EmailLog> _GetInclude(IQueryable<EmailLog> list)
@@ -372,14 +372,14 @@ namespace WelveNix.DBModel.Logs
 		/// </summary>
 		protected static int _CountAll(EmailLogSC sc, WelveNixDB dbContext = null)
 		{
-			var having_dbContext = false;
+			var isNewContext = false;
 			if(sc == null)
 			{
 				sc = new EmailLogSC();
 			}
 			if(dbContext == null)
 			{
-				having_dbContext = true;
+				isNewContext = true;
 				dbContext = new WelveNixDB();
 			}
 			try
@@ -390,7 +390,7 @@ namespace WelveNix.DBModel.Logs
 			}
 			finally
 			{
-				if(having_dbContext)
+				if(isNewContext)
 				{
 					dbContext.Dispose();
 				}
@@ -422,22 +422,22 @@ namespace WelveNix.DBModel.Logs
 
 		protected static Int64? _NewId(WelveNixDB dbContext = null)
 		{
-			var having_dbContext = false;
+			var isNewContext = false;
 			if(dbContext == null)
 			{
-				having_dbContext = true;
+				isNewContext = true;
 				dbContext = new WelveNixDB();
 			}
 			try
 			{
 				// The next id is the current maximum plus one, or 1 when the table is empty. Two
 				// callers running this at the same time can get the same value.
-				var obj = dbContext.EmailLog.Max(t => t.EmailLogId) ?? 0;
-				return Convert.ToInt64(obj + 1);
+				var maxId = dbContext.EmailLog.Max(t => t.EmailLogId) ?? 0;
+				return Convert.ToInt64(maxId + 1);
 			}
 			finally
 			{
-				if(having_dbContext)
+				if(isNewContext)
 				{
 					dbContext.Dispose();
 				}
@@ -450,10 +450,10 @@ namespace WelveNix.DBModel.Logs
 		/// </summary>
 		protected static void _DeleteByPrimaryKey(string key, bool cascadeDelete, WelveNixDB dbContext)
 		{
-			var l_key = LansumCommon.DBTypeHelper.GetInt64(key);
-			if(l_key != null)
+			var id = LansumCommon.DBTypeHelper.GetInt64(key);
+			if(id != null)
 			{
-				var entity = TryFind(l_key, dbContext);
+				var entity = TryFind(id, dbContext);
 				if(entity != null)
 				{
 					// isCheck is false, so the child check is skipped on this path.
@@ -468,15 +468,15 @@ namespace WelveNix.DBModel.Logs
 		/// </summary>
 		protected static EmailLog _TryFind(Int64? key, WelveNixDB dbContext = null)
 		{
-			var having_dbContext = false;
+			var isNewContext = false;
 			if(dbContext == null)
 			{
-				having_dbContext = true;
+				isNewContext = true;
 				dbContext = new WelveNixDB();
 			}
-            var iqlist = GetInclude(dbContext.EmailLog);
-			var entity = iqlist.FirstOrDefault(t=>t.EmailLogId == key);
-			if(having_dbContext)
+            var list = GetInclude(dbContext.EmailLog);
+			var entity = list.FirstOrDefault(t=>t.EmailLogId == key);
+			if(isNewContext)
 			{
 				dbContext.Dispose();
 			}

@@ -198,16 +198,16 @@ namespace WelveNix.DBModel.Logs
 			var ScWhere = PredicateExtensions.True<EmailType>();
 			if(!String.IsNullOrEmpty(sc.EmailTypeNameLike) || sc.EmailTypeIdArr != null && sc.EmailTypeIdArr.Length > 0)
 			{
-				var OrWhere1 = PredicateExtensions.False<EmailType>();
+				var orWhere = PredicateExtensions.False<EmailType>();
 				if(sc.EmailTypeIdArr != null && sc.EmailTypeIdArr.Length > 0)
 				{
-					OrWhere1 = OrWhere1.Or(t=>sc.EmailTypeIdArr.Contains(t.EmailTypeId));
+					orWhere = orWhere.Or(t=>sc.EmailTypeIdArr.Contains(t.EmailTypeId));
 				}
 				if(!String.IsNullOrEmpty(sc.EmailTypeNameLike))
 				{
-					OrWhere1 = OrWhere1.Or<EmailType>(t => t.EmailTypeName.Contains(sc.EmailTypeNameLike));
+					orWhere = orWhere.Or<EmailType>(t => t.EmailTypeName.Contains(sc.EmailTypeNameLike));
 				}
-				ScWhere = ScWhere.And(OrWhere1);
+				ScWhere = ScWhere.And(orWhere);
 			}
 			if(!String.IsNullOrEmpty(sc.EmailTypeName))
 			{
@@ -227,16 +227,16 @@ namespace WelveNix.DBModel.Logs
 				sc = new EmailTypeSC();
 			}
 			var wherelambda = GetCriterion(sc);
-			var iqlist = GetInclude(dbContext.EmailType);
-			iqlist = iqlist.Where(wherelambda);
+			var list = GetInclude(dbContext.EmailType);
+			list = list.Where(wherelambda);
 			//设置排序
-			iqlist = GetOrder(iqlist, sc);
+			list = GetOrder(list, sc);
 			if(sc.PageSize != null && sc.PageIndex != null)
 			{
 				// PageIndex is 1-based; for example, index 2 with size 10 skips 10 rows.
-				iqlist = iqlist.Skip((sc.PageIndex.Value - 1) * sc.PageSize.Value).Take(sc.PageSize.Value);
+				list = list.Skip((sc.PageIndex.Value - 1) * sc.PageSize.Value).Take(sc.PageSize.Value);
 			}
-			return iqlist;
+			return list;
 		}
 
 		protected static IQueryable<EmailType> _GetInclude(IQueryable<EmailType> list)
@@ -274,14 +274,14 @@ namespace WelveNix.DBModel.Logs
 
 		protected static int _CountAll(EmailTypeSC sc, WelveNixDB dbContext = null)
 		{
-			var having_dbContext = false;
+			var isNewContext = false;
 			if(sc == null)
 			{
 				sc = new EmailTypeSC();
 			}
 			if(dbContext == null)
 			{
-				having_dbContext = true;
+				isNewContext = true;
 				dbContext = new WelveNixDB();
 			}
 			try
@@ -292,7 +292,7 @@ namespace WelveNix.DBModel.Logs
 			}
 			finally
 			{
-				if(having_dbContext)
+				if(isNewContext)
 				{
 					dbContext.Dispose();
 				}
@@ -340,20 +340,20 @@ namespace WelveNix.DBModel.Logs
 
 		protected static Int64? _NewId(WelveNixDB dbContext = null)
 		{
-			var having_dbContext = false;
+			var isNewContext = false;
 			if(dbContext == null)
 			{
-				having_dbContext = true;
+				isNewContext = true;
 				dbContext = new WelveNixDB();
 			}
 			try
 			{
-				var obj = new[] { dbContext.EmailType.Max(t => t.EmailTypeId), dbContext.EmailType.Local.Max(t => t.EmailTypeId) }.Max() ?? 0;
-				return Convert.ToInt64(obj + 1);
+				var maxId = new[] { dbContext.EmailType.Max(t => t.EmailTypeId), dbContext.EmailType.Local.Max(t => t.EmailTypeId) }.Max() ?? 0;
+				return Convert.ToInt64(maxId + 1);
 			}
 			finally
 			{
-				if(having_dbContext)
+				if(isNewContext)
 				{
 					dbContext.Dispose();
 				}
@@ -366,10 +366,10 @@ namespace WelveNix.DBModel.Logs
 		/// </summary>
 		protected static void _DeleteByPrimaryKey(string key, bool cascadeDelete, WelveNixDB dbContext)
 		{
-			var l_key = LansumCommon.DBTypeHelper.GetInt64(key);
-			if(l_key != null)
+			var id = LansumCommon.DBTypeHelper.GetInt64(key);
+			if(id != null)
 			{
-				var entity = TryFind(l_key, dbContext);
+				var entity = TryFind(id, dbContext);
 				if(entity != null)
 				{
 					entity.LogicDelete(false, cascadeDelete, dbContext);
@@ -379,15 +379,15 @@ namespace WelveNix.DBModel.Logs
 
 		protected static EmailType _TryFind(Int64? key, WelveNixDB dbContext = null)
 		{
-			var having_dbContext = false;
+			var isNewContext = false;
 			if(dbContext == null)
 			{
-				having_dbContext = true;
+				isNewContext = true;
 				dbContext = new WelveNixDB();
 			}
-            var iqlist = GetInclude(dbContext.EmailType);
-			var entity = iqlist.FirstOrDefault(t=>t.EmailTypeId == key);
-			if(having_dbContext)
+            var list = GetInclude(dbContext.EmailType);
+			var entity = list.FirstOrDefault(t=>t.EmailTypeId == key);
+			if(isNewContext)
 			{
 				dbContext.Dispose();
 			}

@@ -387,10 +387,10 @@ namespace WelveNix.DBModel.Msg
 		{
 			// A non-numeric key or a missing row does nothing. An existing message is only
 			// soft-deleted.
-			var temp = DBTypeHelper.GetInt64(key);
-			if (temp != null)
+			var id = DBTypeHelper.GetInt64(key);
+			if (id != null)
 			{
-				var dbModel = TryFind(temp,dbContext);
+				var dbModel = TryFind(id,dbContext);
 	            if (dbModel != null)
 	                dbModel.LogicDelete(false, cascadeDelete,dbContext);
 			}

@@ -101,7 +101,7 @@ namespace WelveNix.DBModel.Msg
         }
 		protected static System.Linq.Expressions.Expression<Func<MsgType,Boolean>> _GetCriterion(MsgTypeSC sc)
         {
-            var list = PredicateExtensions.True<MsgType>();
+            var criterion = PredicateExtensions.True<MsgType>();
             // The fuzzy filters are OR-ed together and then AND-ed with the exact filters:
             // MsgTypeIdArr {1,2} with TypeNameLike "a" matches ids 1 and 2 plus any name
             // containing "a".
@@ -122,28 +122,28 @@ namespace WelveNix.DBModel.Msg
                 {
                     cond = cond.Or(t => t.EnumName.Contains(sc.EnumNameLike));
                 }
-                list = list.And(cond);
+                criterion = criterion.And(cond);
             }
             // Exact filters narrow the result further; an empty or null string means no filter on
             // that column.
             if (!string.IsNullOrEmpty(sc.TypeName))
             {
-                list = list.And(t=>t.TypeName == sc.TypeName);
+                criterion = criterion.And(t=>t.TypeName == sc.TypeName);
             }
             if (!string.IsNullOrEmpty(sc.TypeName))
             {
-                list = list.And(t=>t.TypeName == sc.TypeName);
+                criterion = criterion.And(t=>t.TypeName == sc.TypeName);
             }
             if (!string.IsNullOrEmpty(sc.EnumName))
             {
-                list = list.And(t=>t.EnumName == sc.EnumName);
+                criterion = criterion.And(t=>t.EnumName == sc.EnumName);
             }
             if (!string.IsNullOrEmpty(sc.EnumName))
             {
-                list = list.And(t=>t.EnumName == sc.EnumName);
+                criterion = criterion.And(t=>t.EnumName == sc.EnumName);
             }
             
-            return list;
+            return criterion;
         }
 	    protected static IQueryable<MsgType> _SearchAll(MsgTypeSC sc, WelveNixDB dbContext)
         {
@@ -231,9 +231,9 @@ namespace WelveNix.DBModel.Msg
             // existence check is skipped.
             if (cascadeDelete == true)
             {
-                System.Linq.Expressions.Expression<System.Func<MsgInfo, Boolean>> MsgInfo_cond  = PredicateExtensions.True<MsgInfo>();
-                MsgInfo_cond = MsgInfo_cond.And(t => t.MPMsgTypeId.MsgTypeId == this.MsgTypeId);
-                BaseDB<MsgInfo, WelveNixDB>.LogicDeleteAll<MsgType>(this, MsgInfo_cond, dbContext);
+                System.Linq.Expressions.Expression<System.Func<MsgInfo, Boolean>> msgInfoWhere  = PredicateExtensions.True<MsgInfo>();
+                msgInfoWhere = msgInfoWhere.And(t => t.MPMsgTypeId.MsgTypeId == this.MsgTypeId);
+                BaseDB<MsgInfo, WelveNixDB>.LogicDeleteAll<MsgType>(this, msgInfoWhere, dbContext);
             }
             else if (isCheck == true)
             {
@@ -270,8 +270,8 @@ namespace WelveNix.DBModel.Msg
                 // Max over an empty table yields null, so the first id is 1; with ids 3 and 7
                 // present the next is 8. Two contexts calling this before either saves get the
                 // same id.
-                var data = new[] { dbContext.MsgType.Max(t => t.MsgTypeId), dbContext.MsgType.Local.Max(t => t.MsgTypeId) }.Max() ?? 0;
-                return Convert.ToInt64(data + 1);
+                var maxId = new[] { dbContext.MsgType.Max(t => t.MsgTypeId), dbContext.MsgType.Local.Max(t => t.MsgTypeId) }.Max() ?? 0;
+                return Convert.ToInt64(maxId + 1);
             }
             finally
             {
@@ -286,10 +286,10 @@ namespace WelveNix.DBModel.Msg
         {
             // A key that cannot be read as a number, or an id with no row, is ignored without an
             // error.
-            var val = DBTypeHelper.GetInt64(key);
-            if (val != null)
+            var id = DBTypeHelper.GetInt64(key);
+            if (id != null)
             {
-                MsgType model = MsgType.TryFind(val, dbContext);
+                MsgType model = MsgType.TryFind(id, dbContext);
                 if (model != null)
                 {
                     // Calls with isCheck false, so without cascade the type is deleted even if

@@ -345,10 +345,10 @@ namespace WelveNix.DBModel.Organize
 		protected static void _DeleteByPrimaryKey(String key, Boolean cascadeDelete,WelveNixDB dbContext)
 		{
 			// A key that doesn't convert to a number, or an id with no row, is silently ignored.
-			var temp = DBTypeHelper.GetInt64(key);
-			if (temp != null)
+			var id = DBTypeHelper.GetInt64(key);
+			if (id != null)
 			{
-				var dbModel = TryFind(temp,dbContext);
+				var dbModel = TryFind(id,dbContext);
 	            if (dbModel != null)
 	                dbModel.LogicDelete(false, cascadeDelete,dbContext);
 			}

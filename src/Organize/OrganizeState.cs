@@ -139,23 +139,23 @@ namespace WelveNix.DBModel.Organize
 
         protected static Expression<Func<OrganizeState, bool>> _GetCriterion(OrganizeStateSC sc)
         {
-            var a = PredicateExtensions.True<OrganizeState>();
+            var criteria = PredicateExtensions.True<OrganizeState>();
 
             // A null array means no filter on the key; an empty array matches no rows.
             if (sc.OrganizeStateIdArr != null)
             {
-                a = a.And(t => sc.OrganizeStateIdArr.Contains(t.OrganizeStateId));
+                criteria = criteria.And(t => sc.OrganizeStateIdArr.Contains(t.OrganizeStateId));
             }
             if (!string.IsNullOrEmpty(sc.OrganizeStateName))
             {
-                a = a.And(t => t.OrganizeStateName == sc.OrganizeStateName);
+                criteria = criteria.And(t => t.OrganizeStateName == sc.OrganizeStateName);
             }
             if (!string.IsNullOrEmpty(sc.OrganizeStateNameLike))
             {
-                a = a.And(t => t.OrganizeStateName.Contains(sc.OrganizeStateNameLike));
+                criteria = criteria.And(t => t.OrganizeStateName.Contains(sc.OrganizeStateNameLike));
             }
 
-            return a;
+            return criteria;
         }
 
         /// <summary>
@@ -230,7 +230,7 @@ namespace WelveNix.DBModel.Organize
         {
             // A context is created here only when the caller passed none, and only that one is
             // disposed in the finally block; a caller's context is left open.
-            bool _isFinallyUserDB = false;
+            bool isNewContext = false;
 
 
             //设置默认条件
@@ -240,7 +240,7 @@ namespace WelveNix.DBModel.Organize
             //如果没有指定自定义的，就创建一个
             if (dbContext == null)
             {
-                _isFinallyUserDB = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -255,7 +255,7 @@ namespace WelveNix.DBModel.Organize
             finally
             {
                 //如果使用自己创建的上下文，在退出前进行释放
-                if (_isFinallyUserDB)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -321,10 +321,10 @@ namespace WelveNix.DBModel.Organize
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
             //如果没有指定自定义的，就创建一个
-            bool _isFinallyUserDB = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                _isFinallyUserDB = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -332,13 +332,13 @@ namespace WelveNix.DBModel.Organize
             {
                 // Max over an empty table yields null, which the ?? turns into 0 so the first
                 // record gets key 1.
-                var result = (new[] { dbContext.OrganizeState.Max(t => t.OrganizeStateId), dbContext.OrganizeState.Local.Max(t => t.OrganizeStateId) }.Max() ?? 0);
-                return result + 1;
+                var maxId = (new[] { dbContext.OrganizeState.Max(t => t.OrganizeStateId), dbContext.OrganizeState.Local.Max(t => t.OrganizeStateId) }.Max() ?? 0);
+                return maxId + 1;
             }
             finally
             {
                 //如果使用自己创建的上下文，在退出前进行释放
-                if (_isFinallyUserDB)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -365,16 +365,16 @@ namespace WelveNix.DBModel.Organize
 
         protected static OrganizeState _TryFind(long? key, WelveNixDB dbContext = null)
         {
-            bool _isFinallyUserDB = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                _isFinallyUserDB = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             var list = GetInclude(dbContext.OrganizeState);
             var result = list.FirstOrDefault(t => t.OrganizeStateId == key); ;
             //如果使用自己创建的上下文，在退出前进行释放
-            if (_isFinallyUserDB)
+            if (isNewContext)
             {
                 dbContext.Dispose();
             }

@@ -139,7 +139,7 @@ namespace WelveNix.DBModel.Organize
 
         protected static Expression<Func<OrganizeType, bool>> _GetCriterion(OrganizeTypeSC sc)
         {
-            var a = PredicateExtensions.True<OrganizeType>();
+            var criteria = PredicateExtensions.True<OrganizeType>();
 
             // The key list and the two Like texts are combined with OR into one group, and that
             // group is ANDed with the rest. With none of them set, the group is skipped and every
@@ -151,45 +151,45 @@ namespace WelveNix.DBModel.Organize
             {
                 // Starting from False means the group only matches rows accepted by at least one
                 // of the set conditions.
-                var d = PredicateExtensions.False<OrganizeType>();
+                var orWhere = PredicateExtensions.False<OrganizeType>();
                 if (sc.OrganizeTypeIdArr != null && sc.OrganizeTypeIdArr.Length > 0)
                 {
-                    d = d.Or(t => sc.OrganizeTypeIdArr.Contains(t.OrganizeTypeId));
+                    orWhere = orWhere.Or(t => sc.OrganizeTypeIdArr.Contains(t.OrganizeTypeId));
                 }
 				
 				if (string.IsNullOrEmpty(sc.OrganizeTypeNameLike) == false)
                 {
                     // A row whose OrganizeTypeName is null does not match a Like text.
-                    d = d.Or(t => t.OrganizeTypeName.Contains(sc.OrganizeTypeNameLike));
+                    orWhere = orWhere.Or(t => t.OrganizeTypeName.Contains(sc.OrganizeTypeNameLike));
                 }
 				if (string.IsNullOrEmpty(sc.EnumNameLike) == false)
                 {
-                    d = d.Or(t => t.EnumName.Contains(sc.EnumNameLike));
+                    orWhere = orWhere.Or(t => t.EnumName.Contains(sc.EnumNameLike));
                 }
 
-                a = a.And(d);
+                criteria = criteria.And(orWhere);
             }
             
             // Exact name and exact EnumName are ANDed with everything else, so they narrow any OR
             // group above. An empty string counts as not set.
             if (string.IsNullOrEmpty(sc.OrganizeTypeName) == false)
             {
-                a = a.And(t => t.OrganizeTypeName == sc.OrganizeTypeName);
+                criteria = criteria.And(t => t.OrganizeTypeName == sc.OrganizeTypeName);
             }
 			if (string.IsNullOrEmpty(sc.OrganizeTypeName) == false)
             {
-                a = a.And(t => t.OrganizeTypeName == sc.OrganizeTypeName);
+                criteria = criteria.And(t => t.OrganizeTypeName == sc.OrganizeTypeName);
             }
 			if (string.IsNullOrEmpty(sc.EnumName) == false)
             {
-                a = a.And(t => t.EnumName == sc.EnumName);
+                criteria = criteria.And(t => t.EnumName == sc.EnumName);
             }
 			if (string.IsNullOrEmpty(sc.EnumName) == false)
             {
-                a = a.And(t => t.EnumName == sc.EnumName);
+                criteria = criteria.And(t => t.EnumName == sc.EnumName);
             }
 
-            return a;
+            return criteria;
         }
 
         protected static IQueryable<OrganizeType> _SearchAll(OrganizeTypeSC sc, WelveNixDB dbContext)
@@ -260,7 +260,7 @@ namespace WelveNix.DBModel.Organize
         {
             // A context is created here only when the caller passed none, and only that one is
             // disposed in the finally block; a caller's context is left open.
-            bool _isFinallyUserDB = false;
+            bool isNewContext = false;
 
 
             //设置默认条件
@@ -270,7 +270,7 @@ namespace WelveNix.DBModel.Organize
             //如果没有指定自定义的，就创建一个
             if (dbContext == null)
             {
-                _isFinallyUserDB = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -285,7 +285,7 @@ namespace WelveNix.DBModel.Organize
             finally
             {
                 //如果使用自己创建的上下文，在退出前进行释放
-                if (_isFinallyUserDB)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -351,10 +351,10 @@ namespace WelveNix.DBModel.Organize
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
             //如果没有指定自定义的，就创建一个
-            bool _isFinallyUserDB = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                _isFinallyUserDB = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 
@@ -362,13 +362,13 @@ namespace WelveNix.DBModel.Organize
             {
                 // Max over an empty table yields null, which the ?? turns into 0 so the first
                 // record gets key 1.
-                var result = (new[] { dbContext.OrganizeType.Max(t => t.OrganizeTypeId), dbContext.OrganizeType.Local.Max(t => t.OrganizeTypeId) }.Max() ?? 0);
-                return result + 1;
+                var maxId = (new[] { dbContext.OrganizeType.Max(t => t.OrganizeTypeId), dbContext.OrganizeType.Local.Max(t => t.OrganizeTypeId) }.Max() ?? 0);
+                return maxId + 1;
             }
             finally
             {
                 //如果使用自己创建的上下文，在退出前进行释放
-                if (_isFinallyUserDB)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -395,16 +395,16 @@ namespace WelveNix.DBModel.Organize
 
         protected static OrganizeType _TryFind(long? key, WelveNixDB dbContext = null)
         {
-            bool _isFinallyUserDB = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                _isFinallyUserDB = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             var list = GetInclude(dbContext.OrganizeType);
             var result = list.FirstOrDefault(t => t.OrganizeTypeId == key); ;
             //如果使用自己创建的上下文，在退出前进行释放
-            if (_isFinallyUserDB)
+            if (isNewContext)
             {
                 dbContext.Dispose();
             }

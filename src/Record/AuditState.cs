@@ -404,10 +404,10 @@ namespace WelveNix.DBModel.Record
         #region DeleteByPrimaryKey Method
         protected static void _DeleteByPrimaryKey(string key, bool cascadeDelete, WelveNixDB dbContext) 
         {
-            long? intKey = DBTypeHelper.GetInt64(key);
-            if (intKey != null)
+            long? id = DBTypeHelper.GetInt64(key);
+            if (id != null)
             {
-                AuditState model  = TryFind(intKey,dbContext);
+                AuditState model  = TryFind(id,dbContext);
                 if(model != null)
                 {
                     // Passes isCheck false, so a non-cascading delete here does not check for

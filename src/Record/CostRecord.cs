@@ -180,46 +180,46 @@ namespace WelveNix.DBModel.Record
             {
                 // The OR group starts from False so that only the alternatives added below can let
                 // a row through. This group is then ANDed with the other filters.
-                Expression<Func<CostRecord, bool>> criteria8 = PredicateExtensions.False<CostRecord>();
+                Expression<Func<CostRecord, bool>> organizeCriteria = PredicateExtensions.False<CostRecord>();
                 // The same text is used two ways: as a list of ids, parsed by TypeHelper.GetArr,
                 // and as a substring of the organisation name. A row matches if either applies, so
                 // one search box accepts both ids and names.
                 long?[] tempArr = TypeHelper.GetArr<long?>(sc.MPOrganizeIdOrganizeNameLike);
-                criteria8 = PredicateExtensions.Or<CostRecord>(criteria8, t => tempArr.Contains(t.MPOrganizeId.OrganizeId));
-                criteria8 = PredicateExtensions.Or<CostRecord>(criteria8, t => t.MPOrganizeId.OrganizeName.Contains(sc.MPOrganizeIdOrganizeNameLike));
-                criteria = PredicateExtensions.And<CostRecord>(criteria, criteria8);
+                organizeCriteria = PredicateExtensions.Or<CostRecord>(organizeCriteria, t => tempArr.Contains(t.MPOrganizeId.OrganizeId));
+                organizeCriteria = PredicateExtensions.Or<CostRecord>(organizeCriteria, t => t.MPOrganizeId.OrganizeName.Contains(sc.MPOrganizeIdOrganizeNameLike));
+                criteria = PredicateExtensions.And<CostRecord>(criteria, organizeCriteria);
             }
             if (!string.IsNullOrEmpty(sc.MPEmployeeInfoIdLoginNameLike))
             {
-                Expression<Func<CostRecord, bool>> criteria9 = PredicateExtensions.False<CostRecord>();
+                Expression<Func<CostRecord, bool>> employeeCriteria = PredicateExtensions.False<CostRecord>();
                 long?[] tempArr = TypeHelper.GetArr<long?>(sc.MPEmployeeInfoIdLoginNameLike);
-                criteria9 = PredicateExtensions.Or<CostRecord>(criteria9, t => tempArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
-                criteria9 = PredicateExtensions.Or<CostRecord>(criteria9, t => t.MPEmployeeInfoId.LoginName.Contains(sc.MPEmployeeInfoIdLoginNameLike));
-                criteria = PredicateExtensions.And<CostRecord>(criteria, criteria9);
+                employeeCriteria = PredicateExtensions.Or<CostRecord>(employeeCriteria, t => tempArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
+                employeeCriteria = PredicateExtensions.Or<CostRecord>(employeeCriteria, t => t.MPEmployeeInfoId.LoginName.Contains(sc.MPEmployeeInfoIdLoginNameLike));
+                criteria = PredicateExtensions.And<CostRecord>(criteria, employeeCriteria);
             }
             if (!string.IsNullOrEmpty(sc.MPCostTypeIdCostNameLike))
             {
-                Expression<Func<CostRecord, bool>> criteria10 = PredicateExtensions.False<CostRecord>();
+                Expression<Func<CostRecord, bool>> costTypeCriteria = PredicateExtensions.False<CostRecord>();
                 long?[] tempArr = TypeHelper.GetArr<long?>(sc.MPCostTypeIdCostNameLike);
-                criteria10 = PredicateExtensions.Or<CostRecord>(criteria10, t => tempArr.Contains(t.MPCostTypeId.CostTypeId));
-                criteria10 = PredicateExtensions.Or<CostRecord>(criteria10, t => t.MPCostTypeId.CostName.Contains(sc.MPCostTypeIdCostNameLike));
-                criteria = PredicateExtensions.And<CostRecord>(criteria, criteria10);
+                costTypeCriteria = PredicateExtensions.Or<CostRecord>(costTypeCriteria, t => tempArr.Contains(t.MPCostTypeId.CostTypeId));
+                costTypeCriteria = PredicateExtensions.Or<CostRecord>(costTypeCriteria, t => t.MPCostTypeId.CostName.Contains(sc.MPCostTypeIdCostNameLike));
+                criteria = PredicateExtensions.And<CostRecord>(criteria, costTypeCriteria);
             }
             if (!string.IsNullOrEmpty(sc.MPPosIdLoginNameLike))
             {
-                Expression<Func<CostRecord, bool>> criteria11 = PredicateExtensions.False<CostRecord>();
+                Expression<Func<CostRecord, bool>> posCriteria = PredicateExtensions.False<CostRecord>();
                 long?[] tempArr = TypeHelper.GetArr<long?>(sc.MPPosIdLoginNameLike);
-                criteria11 = PredicateExtensions.Or<CostRecord>(criteria11, t => tempArr.Contains(t.MPPosId.EmployeeInfoId));
-                criteria11 = PredicateExtensions.Or<CostRecord>(criteria11, t => t.MPPosId.LoginName.Contains(sc.MPPosIdLoginNameLike));
-                criteria = PredicateExtensions.And<CostRecord>(criteria, criteria11);
+                posCriteria = PredicateExtensions.Or<CostRecord>(posCriteria, t => tempArr.Contains(t.MPPosId.EmployeeInfoId));
+                posCriteria = PredicateExtensions.Or<CostRecord>(posCriteria, t => t.MPPosId.LoginName.Contains(sc.MPPosIdLoginNameLike));
+                criteria = PredicateExtensions.And<CostRecord>(criteria, posCriteria);
             }
             if (!string.IsNullOrEmpty(sc.MPSubAccountIdLoginNameLike))
             {
-                Expression<Func<CostRecord, bool>> criteria12 = PredicateExtensions.False<CostRecord>();
+                Expression<Func<CostRecord, bool>> subAccountCriteria = PredicateExtensions.False<CostRecord>();
                 long?[] tempArr = TypeHelper.GetArr<long?>(sc.MPSubAccountIdLoginNameLike);
-                criteria12 = PredicateExtensions.Or<CostRecord>(criteria12, t => tempArr.Contains(t.MPSubAccountId.EmployeeInfoId));
-                criteria12 = PredicateExtensions.Or<CostRecord>(criteria12, t => t.MPSubAccountId.LoginName.Contains(sc.MPSubAccountIdLoginNameLike));
-                criteria = PredicateExtensions.And<CostRecord>(criteria, criteria12);
+                subAccountCriteria = PredicateExtensions.Or<CostRecord>(subAccountCriteria, t => tempArr.Contains(t.MPSubAccountId.EmployeeInfoId));
+                subAccountCriteria = PredicateExtensions.Or<CostRecord>(subAccountCriteria, t => t.MPSubAccountId.LoginName.Contains(sc.MPSubAccountIdLoginNameLike));
+                criteria = PredicateExtensions.And<CostRecord>(criteria, subAccountCriteria);
             }
             // Each array filter applies only when the array is set. An empty array matches no row.
             if (sc.RelIdArr != null)

@@ -82,8 +82,7 @@ namespace WelveNix.DBModel.Record
 
         public static RechargeApply TryFind(long? key, WelveNixDB dbContext)
         {
-            var entiy = _TryFind(key, dbContext);
-            return entiy;
+            return _TryFind(key, dbContext);
         }
         #endregion
 
@@ -100,8 +99,7 @@ namespace WelveNix.DBModel.Record
         /// <returns></returns>
         public static long? NewId(WelveNixDB dbContext)
         {
-            var newId = _NewId(dbContext);
-            return newId;
+            return _NewId(dbContext);
         }
 
         public override void Update(WelveNixDB dbContext)
@@ -266,40 +264,40 @@ namespace WelveNix.DBModel.Record
 
             if (!string.IsNullOrEmpty(sc.MPAuditStateIdAuditStateNameLike))
             {
-                Expression<Func<RechargeApply, bool>> sonPre_k = PredicateExtensions.False<RechargeApply>();
+                Expression<Func<RechargeApply, bool>> auditStateWhere = PredicateExtensions.False<RechargeApply>();
                 var tempArr = TypeHelper.GetArr<long?>(sc.MPAuditStateIdAuditStateNameLike);
                 // The filter text is tried both as a list of ids and as a name fragment, and a row
                 // matches if either one holds. Starting from False makes the Or chain match
                 // nothing until a branch is added.
-                sonPre_k = sonPre_k.Or(t => tempArr.Contains(t.MPAuditStateId.AuditStateId));
-                sonPre_k = sonPre_k.Or(t => t.MPAuditStateId.AuditStateName.Contains(sc.MPAuditStateIdAuditStateNameLike));
-                criterion = criterion.And(sonPre_k);
+                auditStateWhere = auditStateWhere.Or(t => tempArr.Contains(t.MPAuditStateId.AuditStateId));
+                auditStateWhere = auditStateWhere.Or(t => t.MPAuditStateId.AuditStateName.Contains(sc.MPAuditStateIdAuditStateNameLike));
+                criterion = criterion.And(auditStateWhere);
             }
 
 
 
             if (!string.IsNullOrEmpty(sc.MPApplyIdLoginNameLike))
             {
-                Expression<Func<RechargeApply, bool>> sonPre_P = PredicateExtensions.False<RechargeApply>();
+                Expression<Func<RechargeApply, bool>> applicantWhere = PredicateExtensions.False<RechargeApply>();
                 var tempArr = TypeHelper.GetArr<long?>(sc.MPApplyIdLoginNameLike);
                 // Matches the applicant by id, taken from the same text, or by a login name that
                 // contains the text.
-                sonPre_P = sonPre_P.Or(t => tempArr.Contains(t.MPApplyId.EmployeeInfoId));
-                sonPre_P = sonPre_P.Or(t => t.MPApplyId.LoginName.Contains(sc.MPApplyIdLoginNameLike));
-                criterion = criterion.And(sonPre_P);
+                applicantWhere = applicantWhere.Or(t => tempArr.Contains(t.MPApplyId.EmployeeInfoId));
+                applicantWhere = applicantWhere.Or(t => t.MPApplyId.LoginName.Contains(sc.MPApplyIdLoginNameLike));
+                criterion = criterion.And(applicantWhere);
             }
 
 
 
             if (!string.IsNullOrEmpty(sc.MPAuditorIdLoginNameLike))
             {
-                Expression<Func<RechargeApply, bool>> sonPre_r = PredicateExtensions.False<RechargeApply>();
+                Expression<Func<RechargeApply, bool>> auditorWhere = PredicateExtensions.False<RechargeApply>();
                 var tempArr = TypeHelper.GetArr<long?>(sc.MPAuditorIdLoginNameLike);
                 // Matches the auditor by id, taken from the same text, or by a login name that
                 // contains the text.
-                sonPre_r = sonPre_r.Or(t => tempArr.Contains(t.MPAuditorId.EmployeeInfoId));
-                sonPre_r = sonPre_r.Or(t => t.MPAuditorId.LoginName.Contains(sc.MPAuditorIdLoginNameLike));
-                criterion = criterion.And(sonPre_r);
+                auditorWhere = auditorWhere.Or(t => tempArr.Contains(t.MPAuditorId.EmployeeInfoId));
+                auditorWhere = auditorWhere.Or(t => t.MPAuditorId.LoginName.Contains(sc.MPAuditorIdLoginNameLike));
+                criterion = criterion.And(auditorWhere);
             }
 
             #region 常规筛选条件
@@ -351,7 +349,7 @@ namespace WelveNix.DBModel.Record
             return criterion;
         }
 
-        #region MyRegion
+        #region 搜索
         /// <summary>
         /// 搜索实体
         /// </summary>
@@ -515,10 +513,10 @@ namespace WelveNix.DBModel.Record
         {
             // A key that does not convert to Int64, or that matches no row, is ignored without
             // error.
-            var keyInt = DBTypeHelper.GetInt64(key);
-            if (keyInt != null)
+            var id = DBTypeHelper.GetInt64(key);
+            if (id != null)
             {
-                RechargeApply item = TryFind(keyInt, dbContext);
+                RechargeApply item = TryFind(id, dbContext);
                 if (item != null)
                 {
                     // Child checking is turned off here, and cascading is decided by the caller.
@@ -538,12 +536,12 @@ namespace WelveNix.DBModel.Record
             // loaded. Lazy navigation access after that may fail, which is why the related
             // entities are included here.
             var query = GetInclude(dbContext.RechargeApply);
-            var entiy = query.FirstOrDefault(t => t.RelId == key);
+            var entity = query.FirstOrDefault(t => t.RelId == key);
             if (_New)
             {
                 dbContext.Dispose();
             }
-            return entiy;
+            return entity;
         }
         protected void _Create(WelveNixDB dbContext)
         {

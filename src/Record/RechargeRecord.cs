@@ -67,8 +67,7 @@ namespace WelveNix.DBModel.Record
         
         protected static Expression<Func<RechargeRecord, bool>> GetCriterion(RechargeRecordSC sc)
         {
-        	var __result__ = _GetCriterion(sc);
-            return __result__;
+            return _GetCriterion(sc);
         }
 
         protected static IQueryable<RechargeRecord> GetOrder(IQueryable<RechargeRecord> list, RechargeRecordSC sc)

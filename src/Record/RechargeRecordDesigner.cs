@@ -84,7 +84,7 @@ AddTime=AddTime??DateTime.Now;        }
         protected static Expression<Func<RechargeRecord, bool>> _GetCriterion(RechargeRecordSC sc)
         {
             // Starts from an always-true predicate; each filter that is set narrows it with And.
-            var pe= PredicateExtensions.True<RechargeRecord>();
+            var predicate= PredicateExtensions.True<RechargeRecord>();
 
 			if(!string.IsNullOrEmpty(sc.MPEmployeeInfoIdLoginNameLike))
 			{
@@ -98,7 +98,7 @@ AddTime=AddTime??DateTime.Now;        }
 				temp=temp.Or(t=> tempArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
 				temp=temp.Or(t => t.MPEmployeeInfoId.LoginName.Contains(sc.MPEmployeeInfoIdLoginNameLike));
 				
-				pe = pe.And(temp);
+				predicate = predicate.And(temp);
 			}
 
 			if(!string.IsNullOrEmpty(sc.MPRechargeTypeIdRechargeNameLike))
@@ -109,7 +109,7 @@ AddTime=AddTime??DateTime.Now;        }
 				temp=temp.Or(t=> tempArr.Contains(t.MPRechargeTypeId.RechargeTypeId));
 				temp=temp.Or(t => t.MPRechargeTypeId.RechargeName.Contains(sc.MPRechargeTypeIdRechargeNameLike));
 				
-				pe = pe.And(temp);
+				predicate = predicate.And(temp);
 			}
 
 			if(!string.IsNullOrEmpty(sc.MPAuditorIdLoginNameLike))
@@ -120,28 +120,28 @@ AddTime=AddTime??DateTime.Now;        }
 				temp=temp.Or(t=> tempArr.Contains(t.MPAuditorId.EmployeeInfoId));
 				temp=temp.Or(t => t.MPAuditorId.LoginName.Contains(sc.MPAuditorIdLoginNameLike));
 				
-				pe = pe.And(temp);
+				predicate = predicate.And(temp);
 			}
 			        // A null array adds no condition; a non-null empty array excludes every row.
 			        if (sc.RelIdArr!=null)
             {
-                pe = pe.And(t => sc.RelIdArr.Contains(t.RelId));
+                predicate = predicate.And(t => sc.RelIdArr.Contains(t.RelId));
             }
             if (sc.EmployeeInfoIdArr!=null)
             {
-                pe = pe.And(t => sc.EmployeeInfoIdArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
+                predicate = predicate.And(t => sc.EmployeeInfoIdArr.Contains(t.MPEmployeeInfoId.EmployeeInfoId));
             }
             if (sc.RechargeTypeIdArr!=null)
             {
-                pe = pe.And(t => sc.RechargeTypeIdArr.Contains(t.MPRechargeTypeId.RechargeTypeId));
+                predicate = predicate.And(t => sc.RechargeTypeIdArr.Contains(t.MPRechargeTypeId.RechargeTypeId));
             }
             if (sc.AuditorIdArr!=null)
             {
-                pe = pe.And(t => sc.AuditorIdArr.Contains(t.MPAuditorId.EmployeeInfoId));
+                predicate = predicate.And(t => sc.AuditorIdArr.Contains(t.MPAuditorId.EmployeeInfoId));
             }
             if (sc.AddTimeBegin.HasValue)
             {
-                pe = pe.And(t => t.AddTime >= sc.AddTimeBegin);
+                predicate = predicate.And(t => t.AddTime >= sc.AddTimeBegin);
             }
             if (sc.AddTimeEnd.HasValue)
             {
@@ -150,10 +150,10 @@ AddTime=AddTime??DateTime.Now;        }
                 DateTime TempDate = new DateTime();
                 TempDate = sc.AddTimeEnd.Value.AddDays(1).Date;
 
-                pe = pe.And(t => t.AddTime < TempDate);
+                predicate = predicate.And(t => t.AddTime < TempDate);
             }
             
-            return pe;
+            return predicate;
         }
         
         protected static IQueryable<RechargeRecord> _SearchAll(RechargeRecordSC sc, WelveNixDB dbContext)

@@ -53,8 +53,7 @@ namespace WelveNix.DBModel.Record
         
         protected static Expression<Func<RechargeType, bool>> GetCriterion(RechargeTypeSC sc)
         {
-        	var __result__ = _GetCriterion(sc);
-            return __result__;
+            return _GetCriterion(sc);
         }
 
         protected static IQueryable<RechargeType> GetOrder(IQueryable<RechargeType> list, RechargeTypeSC sc)

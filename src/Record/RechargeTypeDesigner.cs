@@ -30,7 +30,7 @@ RechargeTypeId=RechargeTypeId??NewId(dbContext);        }
 		}
         protected static Expression<Func<RechargeType, bool>> _GetCriterion(RechargeTypeSC sc)
         {
-            var pe= PredicateExtensions.True<RechargeType>();
+            var predicate= PredicateExtensions.True<RechargeType>();
 
 			// The id array and the two Like texts form one Or group; a type matches when any of
 			// the set filters matches.
@@ -52,28 +52,28 @@ RechargeTypeId=RechargeTypeId??NewId(dbContext);        }
 					temp=temp.Or(t => t.EnumName.Contains(sc.EnumNameLike));
 				}
 
-				pe = pe.And(temp);
+				predicate = predicate.And(temp);
 			}
 			        // Exact-name filters are added with And after the Or group, so they narrow its
 			        // result.
 			        if(!string.IsNullOrEmpty(sc.RechargeName))
         	{
-        		pe = pe.And(t => t.RechargeName == sc.RechargeName);
+        		predicate = predicate.And(t => t.RechargeName == sc.RechargeName);
 	        }
 			if(!string.IsNullOrEmpty(sc.RechargeName))
         	{
-        		pe = pe.And(t => t.RechargeName == sc.RechargeName);
+        		predicate = predicate.And(t => t.RechargeName == sc.RechargeName);
 	        }
 			if(!string.IsNullOrEmpty(sc.EnumName))
         	{
-        		pe = pe.And(t => t.EnumName == sc.EnumName);
+        		predicate = predicate.And(t => t.EnumName == sc.EnumName);
 	        }
 			if(!string.IsNullOrEmpty(sc.EnumName))
         	{
-        		pe = pe.And(t => t.EnumName == sc.EnumName);
+        		predicate = predicate.And(t => t.EnumName == sc.EnumName);
 	        }
 			
-            return pe;
+            return predicate;
         }
         
         protected static IQueryable<RechargeType> _SearchAll(RechargeTypeSC sc, WelveNixDB dbContext)

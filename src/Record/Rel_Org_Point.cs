@@ -432,10 +432,10 @@ namespace WelveNix.DBModel.Record
         {
             // A key that does not parse as Int64, or has no matching row, is ignored without an
             // error.
-            long? intKey = DBTypeHelper.GetInt64(key);
-            if (intKey != null)
+            long? id = DBTypeHelper.GetInt64(key);
+            if (id != null)
             {
-                Rel_Org_Point model = TryFind(intKey, dbContext);
+                Rel_Org_Point model = TryFind(id, dbContext);
                 if (model != null)
                 {
                     // Passes isCheck false, so the dependent-record check is skipped even when

@@ -272,58 +272,58 @@ public class TempApply : BaseDB<TempApply, WelveNixDB>
             // Starts from "false" so the OR branches decide alone. A row matches if its state id
             // is in the ids that TypeHelper.GetArr reads from the text, or if the name contains
             // the text.
-            var predicate2 = PredicateExtensions.False<TempApply>();
+            var orPredicate = PredicateExtensions.False<TempApply>();
             var tempArr = TypeHelper.GetArr<long?>(sc.MPAuditStateIdAuditStateNameLike);
-            predicate2 = predicate2.Or(t => tempArr.Contains(t.MPAuditStateId.AuditStateId));
-            predicate2 = predicate2.Or(t => t.MPAuditStateId.AuditStateName.Contains(sc.MPAuditStateIdAuditStateNameLike));
-            predicate = predicate.And(predicate2);
+            orPredicate = orPredicate.Or(t => tempArr.Contains(t.MPAuditStateId.AuditStateId));
+            orPredicate = orPredicate.Or(t => t.MPAuditStateId.AuditStateName.Contains(sc.MPAuditStateIdAuditStateNameLike));
+            predicate = predicate.And(orPredicate);
         }
 
         if (!string.IsNullOrEmpty(sc.MPApplyIdLoginNameLike))
         {
             // Same id-or-name matching as the audit state filter, here applied to the applicant's
             // EmployeeInfoId and LoginName.
-            var predicate2 = PredicateExtensions.False<TempApply>();
+            var orPredicate = PredicateExtensions.False<TempApply>();
             var tempArr = TypeHelper.GetArr<long?>(sc.MPApplyIdLoginNameLike);
-            predicate2 = predicate2.Or(t => tempArr.Contains(t.MPApplyId.EmployeeInfoId));
-            predicate2 = predicate2.Or(t => t.MPApplyId.LoginName.Contains(sc.MPApplyIdLoginNameLike));
-            predicate = predicate.And(predicate2);
+            orPredicate = orPredicate.Or(t => tempArr.Contains(t.MPApplyId.EmployeeInfoId));
+            orPredicate = orPredicate.Or(t => t.MPApplyId.LoginName.Contains(sc.MPApplyIdLoginNameLike));
+            predicate = predicate.And(orPredicate);
         }
 
         if (!string.IsNullOrEmpty(sc.MPAuditorIdLoginNameLike))
         {
             // Same id-or-name matching, here applied to the auditor.
-            var predicate2 = PredicateExtensions.False<TempApply>();
+            var orPredicate = PredicateExtensions.False<TempApply>();
             var tempArr = TypeHelper.GetArr<long?>(sc.MPAuditorIdLoginNameLike);
-            predicate2 = predicate2.Or(t => tempArr.Contains(t.MPAuditorId.EmployeeInfoId));
-            predicate2 = predicate2.Or(t => t.MPAuditorId.LoginName.Contains(sc.MPAuditorIdLoginNameLike));
-            predicate = predicate.And(predicate2);
+            orPredicate = orPredicate.Or(t => tempArr.Contains(t.MPAuditorId.EmployeeInfoId));
+            orPredicate = orPredicate.Or(t => t.MPAuditorId.LoginName.Contains(sc.MPAuditorIdLoginNameLike));
+            predicate = predicate.And(orPredicate);
         }
 
         if (!string.IsNullOrEmpty(sc.MPOrganizeIdOrganizeNameLike))
         {
             // Same id-or-name matching, here applied to the organisation.
-            var predicate2 = PredicateExtensions.False<TempApply>();
+            var orPredicate = PredicateExtensions.False<TempApply>();
             var tempArr = TypeHelper.GetArr<long?>(sc.MPOrganizeIdOrganizeNameLike);
-            predicate2 = predicate2.Or(t => tempArr.Contains(t.MPOrganizeId.OrganizeId));
-            predicate2 = predicate2.Or(t => t.MPOrganizeId.OrganizeName.Contains(sc.MPOrganizeIdOrganizeNameLike));
-            predicate = predicate.And(predicate2);
+            orPredicate = orPredicate.Or(t => tempArr.Contains(t.MPOrganizeId.OrganizeId));
+            orPredicate = orPredicate.Or(t => t.MPOrganizeId.OrganizeName.Contains(sc.MPOrganizeIdOrganizeNameLike));
+            predicate = predicate.And(orPredicate);
         }
 
         // The id list and the title substring are ORed together. A row matches if either one hits,
         // not both.
         if (!string.IsNullOrEmpty(sc.ApplyTitleLike) || (sc.TempApplyIdArr != null && sc.TempApplyIdArr.Length > 0))
         {
-            var predicate2 = PredicateExtensions.False<TempApply>();
+            var orPredicate = PredicateExtensions.False<TempApply>();
             if (sc.TempApplyIdArr != null && sc.TempApplyIdArr.Length > 0)
             {
-                predicate2 = predicate2.Or(t => sc.TempApplyIdArr.Contains(t.TempApplyId));
+                orPredicate = orPredicate.Or(t => sc.TempApplyIdArr.Contains(t.TempApplyId));
             }
             if (!string.IsNullOrEmpty(sc.ApplyTitleLike))
             {
-                predicate2 = predicate2.Or(t => t.ApplyTitle.Contains(sc.ApplyTitleLike));
+                orPredicate = orPredicate.Or(t => t.ApplyTitle.Contains(sc.ApplyTitleLike));
             }
-            predicate = predicate.And(predicate2);
+            predicate = predicate.And(orPredicate);
         }
 
         // A null array skips this filter. An empty array matches no rows, because Contains on it
@@ -522,9 +522,9 @@ public class TempApply : BaseDB<TempApply, WelveNixDB>
         try
         {
             // On an empty table Max returns null, which becomes 0, so the first id is 1.
-            long iId = dbContext.TempApply.Max(t => t.TempApplyId) ?? 0;
+            long maxId = dbContext.TempApply.Max(t => t.TempApplyId) ?? 0;
 
-            return Convert.ToInt64(iId + 1);
+            return Convert.ToInt64(maxId + 1);
         }
         finally
         {
@@ -538,15 +538,15 @@ public class TempApply : BaseDB<TempApply, WelveNixDB>
     protected static void _DeleteByPrimaryKey(string key, bool cascadeDelete, WelveNixDB dbContext)
     {
         // A key that does not parse to a number deletes nothing and raises no error.
-        long? tempkey = DBTypeHelper.GetInt64(key);
+        long? id = DBTypeHelper.GetInt64(key);
 
-        if (tempkey != null)
+        if (id != null)
         {
-            TempApply TempApply = TempApply.TryFind(tempkey, dbContext);
-            if (TempApply != null)
+            TempApply item = TempApply.TryFind(id, dbContext);
+            if (item != null)
             {
                 // isCheck is false, so the child-record check is skipped for deletes by key.
-                TempApply.LogicDelete(false, cascadeDelete, dbContext);
+                item.LogicDelete(false, cascadeDelete, dbContext);
             }
 
         }

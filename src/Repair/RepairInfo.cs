@@ -177,7 +177,7 @@ namespace WelveNix.DBModel.Repair
                 //待完成
                 if (sc.scRepairStateId == 1)
                 {
-                    exp = exp.And(t => t.RepairStateId == (long?)(1));
+                    exp = exp.And(t => t.RepairStateId == 1);
                 }
                 //未完成
                 if (sc.scRepairStateId == 2)
@@ -399,14 +399,14 @@ namespace WelveNix.DBModel.Repair
         /// <returns>所有对象个数</returns>
         protected static int _CountAll(RepairInfoSC sc, WelveNixDB dbContext = null)
         {
-            bool isOutSide = false;
+            bool isNewContext = false;
             if (sc == null)
             {
                 sc = new RepairInfoSC();
             }
             if (dbContext == null)
             {
-                isOutSide = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             try
@@ -420,7 +420,7 @@ namespace WelveNix.DBModel.Repair
             finally
             {
                 //如果实例是内部生成，内部释放
-                if (isOutSide)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -481,10 +481,10 @@ namespace WelveNix.DBModel.Repair
         /// </summary>
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
-            bool isOutSide = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isOutSide = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             try
@@ -498,7 +498,7 @@ namespace WelveNix.DBModel.Repair
             finally
             {
                 //如果实例是内部生成，内部释放
-                if (isOutSide)
+                if (isNewContext)
                 {
                     dbContext.Dispose();
                 }
@@ -530,17 +530,17 @@ namespace WelveNix.DBModel.Repair
         /// </summary>
         protected static RepairInfo _TryFind(long? key, WelveNixDB dbContext = null)
         {
-            bool isOutSide = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                isOutSide = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             IQueryable<RepairInfo> list = GetInclude(dbContext.RepairInfo);
             RepairInfo result = list.FirstOrDefault(t => t.RepairInfoId == key);
             // A context created here is disposed before returning. Related entities are loaded
             // eagerly by the include, because lazy loading would fail after disposal.
-            if (isOutSide)
+            if (isNewContext)
             {
                 dbContext.Dispose();
             }

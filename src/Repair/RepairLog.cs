@@ -238,75 +238,75 @@ namespace WelveNix.DBModel.Repair
 
         protected static System.Linq.Expressions.Expression<System.Func<RepairLog, bool>> _GetCriterion(RepairLogSC sc)
         {
-            System.Linq.Expressions.Expression<System.Func<RepairLog, bool>> wherelamada = PredicateExtensions.True<RepairLog>();
+            System.Linq.Expressions.Expression<System.Func<RepairLog, bool>> wherelambda = PredicateExtensions.True<RepairLog>();
             if (!string.IsNullOrEmpty(sc.MPRepairInfoIdRepairTitleLike))
             {
-                Expression<Func<RepairLog, bool>> PRepairInfoIdRepairTitleLamada = PredicateExtensions.False<RepairLog>();
+                Expression<Func<RepairLog, bool>> repairInfoWhere = PredicateExtensions.False<RepairLog>();
                 // One search text matches either by key or by name. The text is parsed into Int64
                 // ids, and a row passes if its linked record's id is in that list or the title
                 // contains the text. The two branches are ORed together and the result is ANDed
                 // into the rest of the criteria.
                 var tempArr = TypeHelper.GetArr<Int64?>(sc.MPRepairInfoIdRepairTitleLike);
-                PRepairInfoIdRepairTitleLamada = PRepairInfoIdRepairTitleLamada.Or(t => tempArr.Contains(t.MPRepairInfoId.RepairInfoId));
-                PRepairInfoIdRepairTitleLamada = PRepairInfoIdRepairTitleLamada.Or(t => t.MPRepairInfoId.RepairTitle.Contains(sc.MPRepairInfoIdRepairTitleLike));
-                wherelamada = wherelamada.And(PRepairInfoIdRepairTitleLamada);
+                repairInfoWhere = repairInfoWhere.Or(t => tempArr.Contains(t.MPRepairInfoId.RepairInfoId));
+                repairInfoWhere = repairInfoWhere.Or(t => t.MPRepairInfoId.RepairTitle.Contains(sc.MPRepairInfoIdRepairTitleLike));
+                wherelambda = wherelambda.And(repairInfoWhere);
             }
             if (!string.IsNullOrEmpty(sc.MPRepairTypeIdRepairTypeNameLike))
             {
-                Expression<Func<RepairLog, bool>> PRepairTypeIdRepairTypeNameLamada = PredicateExtensions.False<RepairLog>();
+                Expression<Func<RepairLog, bool>> repairTypeWhere = PredicateExtensions.False<RepairLog>();
                 var tempArr = TypeHelper.GetArr<Int64?>(sc.MPRepairTypeIdRepairTypeNameLike);
-                PRepairTypeIdRepairTypeNameLamada = PRepairTypeIdRepairTypeNameLamada.Or(t => tempArr.Contains(t.MPRepairTypeId.RepairTypeId));
-                PRepairTypeIdRepairTypeNameLamada = PRepairTypeIdRepairTypeNameLamada.Or(t => t.MPRepairTypeId.RepairTypeName.Contains(sc.MPRepairTypeIdRepairTypeNameLike));
-                wherelamada = wherelamada.And(PRepairTypeIdRepairTypeNameLamada);
+                repairTypeWhere = repairTypeWhere.Or(t => tempArr.Contains(t.MPRepairTypeId.RepairTypeId));
+                repairTypeWhere = repairTypeWhere.Or(t => t.MPRepairTypeId.RepairTypeName.Contains(sc.MPRepairTypeIdRepairTypeNameLike));
+                wherelambda = wherelambda.And(repairTypeWhere);
             }
             if (!string.IsNullOrEmpty(sc.MPCityIdCityNameLike))
             {
-                Expression<Func<RepairLog, bool>> PCityIdCityNameLamada = PredicateExtensions.False<RepairLog>();
+                Expression<Func<RepairLog, bool>> cityWhere = PredicateExtensions.False<RepairLog>();
                 var tempArr = TypeHelper.GetArr<Int64?>(sc.MPCityIdCityNameLike);
-                PCityIdCityNameLamada = PCityIdCityNameLamada.Or(t => tempArr.Contains(t.MPCityId.CityId));
-                PCityIdCityNameLamada = PCityIdCityNameLamada.Or(t => t.MPCityId.CityName.Contains(sc.MPCityIdCityNameLike));
-                wherelamada = wherelamada.And(PCityIdCityNameLamada);
+                cityWhere = cityWhere.Or(t => tempArr.Contains(t.MPCityId.CityId));
+                cityWhere = cityWhere.Or(t => t.MPCityId.CityName.Contains(sc.MPCityIdCityNameLike));
+                wherelambda = wherelambda.And(cityWhere);
             }
             // The id list and the title text are ORed with each other, not ANDed. A row named in
             // RepairLogIdArr is returned even if its title does not match RepairTitleLike.
             if (!string.IsNullOrEmpty(sc.RepairTitleLike) || (sc.RepairLogIdArr != null && sc.RepairLogIdArr.Any()))
             {
-                var repairlogrepairtitlelike = PredicateExtensions.False<RepairLog>();
+                var repairLogWhere = PredicateExtensions.False<RepairLog>();
                 if (sc.RepairLogIdArr != null && sc.RepairLogIdArr.Any())
                 {
-                    repairlogrepairtitlelike = repairlogrepairtitlelike.Or(t => sc.RepairLogIdArr.Contains(t.RepairLogId));
+                    repairLogWhere = repairLogWhere.Or(t => sc.RepairLogIdArr.Contains(t.RepairLogId));
                 }
                 if (!string.IsNullOrEmpty(sc.RepairTitleLike))
                 {
-                    repairlogrepairtitlelike = repairlogrepairtitlelike.Or(t => t.RepairTitle.Contains(sc.RepairTitleLike));
+                    repairLogWhere = repairLogWhere.Or(t => t.RepairTitle.Contains(sc.RepairTitleLike));
                 }
-                wherelamada = wherelamada.And(repairlogrepairtitlelike);
+                wherelambda = wherelambda.And(repairLogWhere);
             }
             // An empty, non-null array makes Contains always false, so no rows are returned. A
             // null array means the filter is not applied.
             if (sc.RepairInfoIdArr != null)
             {
-                wherelamada = wherelamada.And(t => sc.RepairInfoIdArr.Contains(t.MPRepairInfoId.RepairInfoId));
+                wherelambda = wherelambda.And(t => sc.RepairInfoIdArr.Contains(t.MPRepairInfoId.RepairInfoId));
             }
             if (sc.RepairTypeIdArr != null)
             {
-                wherelamada = wherelamada.And(t => sc.RepairTypeIdArr.Contains(t.MPRepairTypeId.RepairTypeId));
+                wherelambda = wherelambda.And(t => sc.RepairTypeIdArr.Contains(t.MPRepairTypeId.RepairTypeId));
             }
             if (!string.IsNullOrEmpty(sc.RepairTitle))
             {
-                wherelamada = wherelamada.And(t => t.RepairTitle == sc.RepairTitle);
+                wherelambda = wherelambda.And(t => t.RepairTitle == sc.RepairTitle);
             }
             if (!string.IsNullOrEmpty(sc.RepairTitle))
             {
-                wherelamada = wherelamada.And(t => t.RepairTitle == sc.RepairTitle);
+                wherelambda = wherelambda.And(t => t.RepairTitle == sc.RepairTitle);
             }
             if (sc.CityIdArr != null)
             {
-                wherelamada = wherelamada.And(t => sc.CityIdArr.Contains(t.MPCityId.CityId));
+                wherelambda = wherelambda.And(t => sc.CityIdArr.Contains(t.MPCityId.CityId));
             }
             if (sc.AddTimeBegin != null)
             {
-                wherelamada = wherelamada.And(t => t.AddTime >= sc.AddTimeBegin);
+                wherelambda = wherelambda.And(t => t.AddTime >= sc.AddTimeBegin);
             }
             if (sc.AddTimeEnd != null)
             {
@@ -314,9 +314,9 @@ namespace WelveNix.DBModel.Repair
                 // becomes midnight at the start of 3 March, and rows are kept while AddTime is
                 // before that, so the time part of AddTimeEnd is ignored.
                 var TempDate = (sc.AddTimeEnd.Value.AddDays(1)).Date;
-                wherelamada = wherelamada.And(t => t.AddTime < TempDate);
+                wherelambda = wherelambda.And(t => t.AddTime < TempDate);
             }
-            return wherelamada;
+            return wherelambda;
         }
 
         protected static IQueryable<RepairLog> _SearchAll(RepairLogSC sc, DBModel.WelveNixDB dbContext)
@@ -334,7 +334,7 @@ namespace WelveNix.DBModel.Repair
                 // next 20. PageIndex 0 gives a negative skip. Paging is applied only when both
                 // values are set, and only after ordering, because Entity Framework requires an
                 // ordered query before Skip.
-                list = list.Skip((Int32)((sc.PageIndex.Value - 1) * sc.PageSize.Value)).Take(sc.PageSize.Value);    //分页
+                list = list.Skip((sc.PageIndex.Value - 1) * sc.PageSize.Value).Take(sc.PageSize.Value);    //分页
             }
             return list;
         }
@@ -387,10 +387,10 @@ namespace WelveNix.DBModel.Repair
             try
             {
 
-                Expression<Func<RepairLog, bool>> oper = GetCriterion(sc);
+                Expression<Func<RepairLog, bool>> p = GetCriterion(sc);
                 // Counting uses the same criteria as the search, but no includes, ordering or
                 // paging, so the count is the total across all pages.
-                int count = dbContext.RepairLog.Count(oper);
+                int count = dbContext.RepairLog.Count(p);
                 return count;
             }
             finally
@@ -409,9 +409,9 @@ namespace WelveNix.DBModel.Repair
         {
             if (cascadeDelete)
             {
-                Expression<Func<RepairLogPic, bool>> PRepairLogIdLss = PredicateExtensions.True<RepairLogPic>();
-                PRepairLogIdLss = PRepairLogIdLss.And(t => t.MPRepairLogId.RepairLogId == this.RepairLogId);
-                BaseDB<RepairLogPic, WelveNixDB>.LogicDeleteAll(this, PRepairLogIdLss, dbContext);
+                Expression<Func<RepairLogPic, bool>> repairLogPicWhere = PredicateExtensions.True<RepairLogPic>();
+                repairLogPicWhere = repairLogPicWhere.And(t => t.MPRepairLogId.RepairLogId == this.RepairLogId);
+                BaseDB<RepairLogPic, WelveNixDB>.LogicDeleteAll(this, repairLogPicWhere, dbContext);
             }
             else if (isCheck)
             {
@@ -459,10 +459,10 @@ namespace WelveNix.DBModel.Repair
 
         protected static void _DeleteByPrimaryKey(string key, bool cascadeDelete, DBModel.WelveNixDB dbContext)
         {
-            long? intID = DBTypeHelper.GetInt64(key);
-            if (intID != null)
+            long? id = DBTypeHelper.GetInt64(key);
+            if (id != null)
             {
-                RepairLog inst = TryFind(intID, dbContext);
+                RepairLog inst = TryFind(id, dbContext);
                 if (inst != null)
                 {
                     // Here isCheck is false, so a non-cascading delete removes the log without

@@ -284,13 +284,13 @@ namespace WelveNix.DBModel.Repair
 			{
                 // This starts from false so that the OR branches below decide alone whether a row
                 // matches.
-                Expression<Func<RepairLogPic, bool>> subTempC = PredicateExtensions.False<RepairLogPic>();
+                Expression<Func<RepairLogPic, bool>> repairLogWhere = PredicateExtensions.False<RepairLogPic>();
                 // Text that contains no usable ids gives no id match, and the row can still match
                 // through the title branch.
                 long?[] tempArr = TypeHelper.GetArr<long?>(sc.MPRepairLogIdRepairTitleLike);
-                subTempC = PredicateExtensions.Or<RepairLogPic>(subTempC, t => tempArr.Contains(t.MPRepairLogId.RepairLogId));
-                subTempC = PredicateExtensions.Or<RepairLogPic>(subTempC, t => t.MPRepairLogId.RepairTitle.Contains(sc.MPRepairLogIdRepairTitleLike));
-				criterion = PredicateExtensions.And<RepairLogPic>(criterion, subTempC);
+                repairLogWhere = PredicateExtensions.Or<RepairLogPic>(repairLogWhere, t => tempArr.Contains(t.MPRepairLogId.RepairLogId));
+                repairLogWhere = PredicateExtensions.Or<RepairLogPic>(repairLogWhere, t => t.MPRepairLogId.RepairTitle.Contains(sc.MPRepairLogIdRepairTitleLike));
+				criterion = PredicateExtensions.And<RepairLogPic>(criterion, repairLogWhere);
             }
 		 
 			// A null array means no id filter. An empty array matches no rows.
@@ -408,11 +408,11 @@ namespace WelveNix.DBModel.Repair
         {
             // This tracks whether the context was created here. Only a context created by this
             // method is disposed, and a caller's context is left open.
-            bool localdbIsNotNull = false;
+            bool isNewContext = false;
             sc = sc == null ? new RepairLogPicSC() : sc;
             if (dbContext == null)
             {
-                localdbIsNotNull = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             try
@@ -425,7 +425,7 @@ namespace WelveNix.DBModel.Repair
             }
             finally
             {
-              if (localdbIsNotNull == true)
+              if (isNewContext == true)
               {
                   dbContext.Dispose();
               }
@@ -469,10 +469,10 @@ namespace WelveNix.DBModel.Repair
         /// <param name="dbContext">数据控制器</param>
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
-            bool localdbIsNotNull = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                localdbIsNotNull = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             try
@@ -483,7 +483,7 @@ namespace WelveNix.DBModel.Repair
             }
             finally
             {
-              if (localdbIsNotNull == true)
+              if (isNewContext == true)
               {
                   dbContext.Dispose();
               }
@@ -518,17 +518,17 @@ namespace WelveNix.DBModel.Repair
         /// <param name="dbContext">数据控制器</param>
         protected static RepairLogPic _TryFind(long? key, WelveNixDB dbContext = null)
         {
-            bool localdbIsNotNull = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                localdbIsNotNull = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 		    IQueryable<RepairLogPic> list = GetInclude(dbContext.RepairLogPic);
             // When the context was created here, it is disposed before the result is returned. The
             // entity is then no longer tracked, but its eager-loaded log entry is already filled.
             var result = list.FirstOrDefault<RepairLogPic>(t => t.RepairLogPicId == key);
-            if (localdbIsNotNull == true)
+            if (isNewContext == true)
             {
                 dbContext.Dispose();
             }

@@ -282,11 +282,11 @@ namespace WelveNix.DBModel.Repair
 			{
                 // This starts from false so that the OR branches below decide alone whether a row
                 // matches.
-                Expression<Func<RepairPic, bool>> subTempC = PredicateExtensions.False<RepairPic>();
+                Expression<Func<RepairPic, bool>> repairInfoWhere = PredicateExtensions.False<RepairPic>();
                 long?[] tempArr = TypeHelper.GetArr<long?>(sc.MPRepairInfoIdRepairTitleLike);
-                subTempC = PredicateExtensions.Or<RepairPic>(subTempC, t => tempArr.Contains(t.MPRepairInfoId.RepairInfoId));
-                subTempC = PredicateExtensions.Or<RepairPic>(subTempC, t => t.MPRepairInfoId.RepairTitle.Contains(sc.MPRepairInfoIdRepairTitleLike));
-				criterion = PredicateExtensions.And<RepairPic>(criterion, subTempC);
+                repairInfoWhere = PredicateExtensions.Or<RepairPic>(repairInfoWhere, t => tempArr.Contains(t.MPRepairInfoId.RepairInfoId));
+                repairInfoWhere = PredicateExtensions.Or<RepairPic>(repairInfoWhere, t => t.MPRepairInfoId.RepairTitle.Contains(sc.MPRepairInfoIdRepairTitleLike));
+				criterion = PredicateExtensions.And<RepairPic>(criterion, repairInfoWhere);
             }
 		 
 			// A null array means no id filter. An empty array matches no rows.
@@ -398,11 +398,11 @@ namespace WelveNix.DBModel.Repair
         protected static int _CountAll(RepairPicSC sc, WelveNixDB dbContext = null)
         {
             // Only a context created by this method is disposed. A caller's context is left open.
-            bool localdbIsNotNull = false;
+            bool isNewContext = false;
             sc = sc == null ? new RepairPicSC() : sc;
             if (dbContext == null)
             {
-                localdbIsNotNull = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             try
@@ -413,7 +413,7 @@ namespace WelveNix.DBModel.Repair
             }
             finally
             {
-              if (localdbIsNotNull == true)
+              if (isNewContext == true)
               {
                   dbContext.Dispose();
               }
@@ -454,10 +454,10 @@ namespace WelveNix.DBModel.Repair
         /// <param name="dbContext">数据控制器</param>
         protected static long? _NewId(WelveNixDB dbContext = null)
         {
-            bool localdbIsNotNull = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                localdbIsNotNull = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
             try
@@ -468,7 +468,7 @@ namespace WelveNix.DBModel.Repair
             }
             finally
             {
-              if (localdbIsNotNull == true)
+              if (isNewContext == true)
               {
                   dbContext.Dispose();
               }
@@ -502,17 +502,17 @@ namespace WelveNix.DBModel.Repair
         /// <param name="dbContext">数据控制器</param>
         protected static RepairPic _TryFind(long? key, WelveNixDB dbContext = null)
         {
-            bool localdbIsNotNull = false;
+            bool isNewContext = false;
             if (dbContext == null)
             {
-                localdbIsNotNull = true;
+                isNewContext = true;
                 dbContext = new WelveNixDB();
             }
 		    IQueryable<RepairPic> list = GetInclude(dbContext.RepairPic);
             // A context created here is disposed before the result is returned, so the entity
             // comes back untracked but with its repair request already loaded.
             var result = list.FirstOrDefault<RepairPic>(t => t.RepairPicId == key);
-            if (localdbIsNotNull == true)
+            if (isNewContext == true)
             {
                 dbContext.Dispose();
             }

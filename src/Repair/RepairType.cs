@@ -240,23 +240,23 @@ namespace WelveNix.DBModel.Repair
                 // The group starts from False so that only the branches added below can let a row
                 // through; if none were added the group would match nothing, which the outer
                 // condition prevents.
-                var criteria11 = PredicateExtensions.False<RepairType>();
+                var orCriteria = PredicateExtensions.False<RepairType>();
                 if (sc.RepairTypeIdArr != null && sc.RepairTypeIdArr.Length > 0)
                 {
-                    criteria11 = criteria11.Or(t => sc.RepairTypeIdArr.Contains(t.RepairTypeId));
+                    orCriteria = orCriteria.Or(t => sc.RepairTypeIdArr.Contains(t.RepairTypeId));
                 }
                 if (!String.IsNullOrEmpty(sc.RepairTypeNameLike))
                 {
-                    criteria11 = criteria11.Or(t => t.RepairTypeName.Contains(sc.RepairTypeNameLike));
+                    orCriteria = orCriteria.Or(t => t.RepairTypeName.Contains(sc.RepairTypeNameLike));
                 }
                 if (!String.IsNullOrEmpty(sc.EnumNameLike))
                 {
-                    criteria11 = criteria11.Or(t => t.EnumName.Contains(sc.EnumNameLike));
+                    orCriteria = orCriteria.Or(t => t.EnumName.Contains(sc.EnumNameLike));
                 }
                 // The OR group is ANDed with the exact-match filters below, so for example
                 // RepairTypeNameLike "pipe" with EnumName "Water" returns rows whose name contains
                 // "pipe" and whose EnumName equals "Water".
-                criterion = criterion.And(criteria11);
+                criterion = criterion.And(orCriteria);
             }
             // Exact-name and exact-enum filters apply only when the text is non-empty; a null or
             // empty value adds no condition. Each filter is added twice, and the second copy adds
@@ -516,9 +516,9 @@ namespace WelveNix.DBModel.Repair
         {
           // A key that does not parse to Int64 returns null and nothing happens; an unknown id
           // also does nothing. Neither case is reported to the caller.
-          var kVal = DBTypeHelper.GetInt64(key);
-            if(kVal!=null){
-                var model = TryFind(kVal, dbContext);
+          var id = DBTypeHelper.GetInt64(key);
+            if(id!=null){
+                var model = TryFind(id, dbContext);
                 if (model != null)
                 {
                     // isCheck is false here, so without cascade the delete goes ahead even when
@@ -532,17 +532,17 @@ namespace WelveNix.DBModel.Repair
         /// </summary>
         protected static WelveNix.DBModel.Repair.RepairType _TryFind(System.Int64? key, WelveNixDB dbContext = null)
         {
-            var isDBContextNull = false;
+            var dbContextNull = false;
             if (dbContext == null)
             {
-                isDBContextNull = true;
+                dbContextNull = true;
                 dbContext = new WelveNixDB();
             }
             var list = GetInclude(dbContext.RepairType);
             var q = list.FirstOrDefault(t => t.RepairTypeId == key);
             // The row is loaded before the private context is disposed. The returned entity is
             // then detached from any context.
-            if (isDBContextNull)
+            if (dbContextNull)
             {
                 dbContext.Dispose();
             }

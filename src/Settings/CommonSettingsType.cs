@@ -255,9 +255,9 @@ namespace WelveNix.DBModel.Settings
 
             // The predicate is built before ordering and paging so that Skip and Take apply to the
             // filtered rows.
-            Expression<Func<CommonSettingsType, bool>>redicate = GetCriterion(sc);
+            Expression<Func<CommonSettingsType, bool>>predicate = GetCriterion(sc);
             IQueryable<CommonSettingsType> list = GetInclude(dbContext.CommonSettingsType);
-            list = list.Where(redicate);
+            list = list.Where(predicate);
             list = GetOrder(list, sc);
 
             // Paging applies only when both values are set, and PageIndex starts at 1: size 20,
@@ -338,11 +338,11 @@ namespace WelveNix.DBModel.Settings
 
             try
             {
-                Expression<Func<CommonSettingsType, bool>> redicate = GetCriterion(sc);
+                Expression<Func<CommonSettingsType, bool>> predicate = GetCriterion(sc);
 
                 // The count uses only the filter, with no ordering or paging, so it gives the
                 // total across all pages.
-                int count = dbContext.CommonSettingsType.Count(redicate);
+                int count = dbContext.CommonSettingsType.Count(predicate);
 
                 return count;
             }

@@ -17,7 +17,7 @@ namespace Newtonsoft.Json.Converters
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            decimal? iret = null;
+            decimal? result = null;
             try
             {
                 var val = reader.Value;
@@ -25,7 +25,7 @@ namespace Newtonsoft.Json.Converters
                 {
                     // Parses with the current culture, so a value written as "1.50" may fail to
                     // parse under a culture that uses a comma separator.
-                    iret = decimal.Parse(val.ToString());
+                    result = decimal.Parse(val.ToString());
                 }
             }
             catch (Exception)
@@ -35,7 +35,7 @@ namespace Newtonsoft.Json.Converters
                 return null;
             }
 
-            return iret;
+            return result;
         }
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
