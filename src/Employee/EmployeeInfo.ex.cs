@@ -893,8 +893,8 @@ namespace WelveNix.DBModel.Employee
             }
             try
             {
-                long value = new[] { dbContext.EmployeeInfo.Max(t => t.EmployeeInfoId), dbContext.EmployeeInfo.Local.Max(t => t.EmployeeInfoId) }.Max() ?? 0;
-                return Convert.ToInt64((value + 1));
+                long maxId = new[] { dbContext.EmployeeInfo.Max(t => t.EmployeeInfoId), dbContext.EmployeeInfo.Local.Max(t => t.EmployeeInfoId) }.Max() ?? 0;
+                return Convert.ToInt64((maxId + 1));
             }
             finally
             {
@@ -934,8 +934,8 @@ namespace WelveNix.DBModel.Employee
                 isNullDBContext = true;
                 dbContext = new WelveNixDB();
             }
-            var Include = GetInclude(dbContext.EmployeeInfo);
-            var model = Include.FirstOrDefault(t => t.EmployeeInfoId == key);
+            var query = GetInclude(dbContext.EmployeeInfo);
+            var model = query.FirstOrDefault(t => t.EmployeeInfoId == key);
             if (isNullDBContext)
             {
                 dbContext.Dispose();
