@@ -7,7 +7,7 @@ namespace WelveNix.DBModel.Area
     /// <summary>
     /// CityInfo类查询条件
     /// </summary>
-    public class CityInfoSC : CityInfoDesignerSC
+    public partial class CityInfoSC : CityInfoDesignerSC
     {
         /// <summary>
         /// Search conditions for cities; the filter fields and DefaultWhere come from the base
